@@ -1427,9 +1427,9 @@ namespace RondeSuisse
                         Joueur j = null;
                         if (eq1.Id_Joueur1 > 0)
                         {
-                            foreach (Joueur j2 in Globale.TournoisEnCours.Joueurs_Tournoi)
+                            foreach (Joueur j1 in Globale.TournoisEnCours.Joueurs_Tournoi)
                             {
-                                Joueur jx = j2;
+                                Joueur jx = j1;
                                 if (jx.Id_Joueur == eq1.Id_Joueur1)
                                 {
                                     j = jx;
@@ -1498,9 +1498,9 @@ namespace RondeSuisse
                         Joueur j3 = null;
                         if (eq2.Id_Joueur1 > 0)
                         {
-                            foreach (Joueur j4 in Globale.TournoisEnCours.Joueurs_Tournoi)
+                            foreach (Joueur j6 in Globale.TournoisEnCours.Joueurs_Tournoi)
                             {
-                                Joueur jx = j4;
+                                Joueur jx = j6;
                                 if (jx.Id_Joueur == eq2.Id_Joueur1)
                                 {
                                     j3 = jx;

@@ -239,7 +239,7 @@ namespace RondeSuisse.Impression
                 // Stays 0 when the match is not played, so the winner column then shows equipe2
                 // and the other column equipe1.
                 int iGagnant = 0;
-                string stResultat = match.Etat == MatchEtat.EtatJoue ? match.GetResultat(ref iGagnant) : "En attente";
+                string stResultat = match.Etat == Match.Etat_Match.Termine ? match.GetResultat(ref iGagnant) : "En attente";
 
                 Equipe equipe1 = Globale.TournoisEnCours.Recherche_Equipe(match.Id_Equipe1);
                 // A first team that cannot be found drops the whole match, including any waiting
@@ -313,7 +313,7 @@ namespace RondeSuisse.Impression
                 for (int iTour = 1; iTour <= tableau.NombreTourPossible(); iTour++)
                 {
                     var lstMatchs = from m in Globale.TournoisEnCours.Matchs 
-                        where m.Id_Tableau == iTableau && m.Tour_Jeu == iTour && m.Etat == MatchEtat.EtatJoue && m.Id_Equipe2 > 0 
+                        where m.Id_Tableau == iTableau && m.Tour_Jeu == iTour && m.Etat == Match.Etat_Match.Termine && m.Id_Equipe2 > 0 
                         orderby m.Numero_Match select m;
                     foreach (var match in lstMatchs)
                     {
@@ -477,7 +477,7 @@ namespace RondeSuisse.Impression
             string stLigne = "";
                 var lstMatchs = from m in Globale.TournoisEnCours.Matchs 
                                 where 
-                                m.Id_Tableau == equipe.Id_Tableau && m.Etat == MatchEtat.EtatJoue &&
+                                m.Id_Tableau == equipe.Id_Tableau && m.Etat == Match.Etat_Match.Termine &&
                                 (m.Id_Equipe1 == equipe.Id_Equipe || m.Id_Equipe2 == equipe.Id_Equipe)
                                 orderby m.Tour_Jeu, m.Numero_Match descending select m;
                 foreach (var match in lstMatchs)

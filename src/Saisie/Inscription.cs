@@ -23,7 +23,7 @@ namespace RondeSuisse.Saisie
             lvFiche.Columns.Add("Mixte", 100);
 
             // alimentation des listviews
-            foreach (Joueur j in Globale.TournoisEnCours.Joueurs_Tournoi.OrderBy(s => s.Prenom).ThenBy(s => s.Nom))
+            foreach (RondeSuisse.Joueur j in Globale.TournoisEnCours.Joueurs_Tournoi.OrderBy(s => s.Prenom).ThenBy(s => s.Nom))
             {
                 ListViewItem lvi = new ListViewItem(j.Prenom + " " + j.Nom);
                 lvi.SubItems.Add(j.Insr_Simple);
@@ -86,12 +86,12 @@ namespace RondeSuisse.Saisie
         /// </summary>
         protected override void OnChargementFiche(ListViewItem lvi)
         {
-            joueurEnCours = (Joueur)lvi.Tag;
+            joueurEnCours = (RondeSuisse.Joueur)lvi.Tag;
             AfficheEncours();
             ModificationEtat(Formulaires.ListeBinding.EtatFiche.Affichage);
         }
 
-        Joueur joueurEnCours = null;
+        RondeSuisse.Joueur joueurEnCours = null;
 
         // retourne un index sur un objet Combobox à partir d'un libellé
         private int GetIndexCategorie(ComboBox_alvoto cb, string stLibelle)
@@ -157,7 +157,7 @@ namespace RondeSuisse.Saisie
             lbDouble.Items.Clear();
             // Doubles candidates are players of the same sex, excluding this player and anyone
             // already partnered in doubles with someone else.
-            foreach (Joueur j in Globale.TournoisEnCours.Joueurs_Tournoi.OrderBy(s => s.Prenom).ThenBy(s => s.Nom))
+            foreach (RondeSuisse.Joueur j in Globale.TournoisEnCours.Joueurs_Tournoi.OrderBy(s => s.Prenom).ThenBy(s => s.Nom))
                 if (j.Id_Joueur != joueurEnCours.Id_Joueur
                     && (j.Sexe_Homme == joueurEnCours.Sexe_Homme) // même genre
                     && !j.isDejaUnPartenaire(Data_Tournoi.Type_Inscription.Double, joueurEnCours))
@@ -165,7 +165,7 @@ namespace RondeSuisse.Saisie
 
             lbMixte.Items.Clear();
             // Mixed candidates are players of the other sex, with the same exclusions for mixed.
-            foreach (Joueur j in Globale.TournoisEnCours.Joueurs_Tournoi.OrderBy(s => s.Prenom).ThenBy(s => s.Nom))
+            foreach (RondeSuisse.Joueur j in Globale.TournoisEnCours.Joueurs_Tournoi.OrderBy(s => s.Prenom).ThenBy(s => s.Nom))
                 if (j.Id_Joueur != joueurEnCours.Id_Joueur
                     && (j.Sexe_Homme != joueurEnCours.Sexe_Homme) // genre différent
                     && !j.isDejaUnPartenaire(Data_Tournoi.Type_Inscription.Mixte, joueurEnCours))
@@ -180,7 +180,7 @@ namespace RondeSuisse.Saisie
             else
                 for (int i = 0; i < lbDouble.Items.Count; i++)
                 {
-                    Joueur j = (Joueur)lbDouble.Items[i];
+                    RondeSuisse.Joueur j = (RondeSuisse.Joueur)lbDouble.Items[i];
                     if (j.Id_Joueur == joueurEnCours.Partenaire_Double)
                     {
                         lbDouble.SelectedIndex = i;
@@ -193,7 +193,7 @@ namespace RondeSuisse.Saisie
             else
                 for (int i = 0; i < lbMixte.Items.Count; i++)
                 {
-                    Joueur j = (Joueur)lbMixte.Items[i];
+                    RondeSuisse.Joueur j = (RondeSuisse.Joueur)lbMixte.Items[i];
                     if (j.Id_Joueur == joueurEnCours.Partenaire_Mixte)
                     {
                         lbMixte.SelectedIndex = i;
@@ -320,12 +320,12 @@ namespace RondeSuisse.Saisie
             #endregion
 
             #region Inscription en Double
-            Joueur joueur;
+            RondeSuisse.Joueur joueur;
             if (lbDouble.SelectedIndex != -1)
             {
                 // The pairing is written on both players, so the partner's own entry shows this
                 // player too.
-                joueurEnCours.Partenaire_Double = ((Joueur)lbDouble.SelectedItem).Id_Joueur;
+                joueurEnCours.Partenaire_Double = ((RondeSuisse.Joueur)lbDouble.SelectedItem).Id_Joueur;
                 joueur = Globale.TournoisEnCours.Recherche_Joueur(joueurEnCours.Partenaire_Double);
                 if (joueur != null)
                     joueur.Partenaire_Double = joueurEnCours.Id_Joueur;
@@ -337,7 +337,7 @@ namespace RondeSuisse.Saisie
             #region Inscription en Mixte
             if (lbMixte.SelectedIndex != -1)
             {
-                joueurEnCours.Partenaire_Mixte = ((Joueur)lbMixte.SelectedItem).Id_Joueur;
+                joueurEnCours.Partenaire_Mixte = ((RondeSuisse.Joueur)lbMixte.SelectedItem).Id_Joueur;
                 joueur = Globale.TournoisEnCours.Recherche_Joueur(joueurEnCours.Partenaire_Mixte);
                 if (joueur != null)
                     joueur.Partenaire_Mixte = joueurEnCours.Id_Joueur;

@@ -32,10 +32,10 @@ namespace RondeSuisse.Saisie
         /// </summary>
         private void InitializeComponent()
         {
-            this.lblSigle = new RondeSuisse.Saisie.Label_alvoto();
-            this.tbSigle = new RondeSuisse.Saisie.TextBox_alvoto();
-            this.lblNom = new RondeSuisse.Saisie.Label_alvoto();
-            this.tbNom = new RondeSuisse.Saisie.TextBox_alvoto();
+            this.lblSigle = new RondeSuisse.Label_alvoto();
+            this.tbSigle = new RondeSuisse.TextBox_alvoto();
+            this.lblNom = new RondeSuisse.Label_alvoto();
+            this.tbNom = new RondeSuisse.TextBox_alvoto();
             this.splitContainer1.Panel1.SuspendLayout();
             this.splitContainer1.Panel2.SuspendLayout();
             this.splitContainer1.SuspendLayout();

@@ -88,8 +88,8 @@ namespace RondeSuisse.Saisie
                 return;
 
             int index = lbPairesDefinitives.SelectedIndex;
-            Joueur jRest = (Joueur)cmbJoueurs.SelectedItem;
-            Joueur jPart = (Joueur)lbPartenairesDispos.SelectedItem;
+            RondeSuisse.Joueur jRest = (RondeSuisse.Joueur)cmbJoueurs.SelectedItem;
+            RondeSuisse.Joueur jPart = (RondeSuisse.Joueur)lbPartenairesDispos.SelectedItem;
             Equipe eq = (Equipe)lbPairesDefinitives.SelectedItem;
             // The player who leaves is whichever team member is not jRest. If jRest is player 2,
             // player 1 is the one dropped.
@@ -132,7 +132,7 @@ namespace RondeSuisse.Saisie
             // Joueurs sélectionnable
 
             // Joueur 1
-            Joueur j = Globale.TournoisEnCours.Recherche_Joueur(eq.Id_Joueur1);
+            RondeSuisse.Joueur j = Globale.TournoisEnCours.Recherche_Joueur(eq.Id_Joueur1);
             cmbJoueurs.Items.Add(j);
 
             // Joueur 2
@@ -150,7 +150,7 @@ namespace RondeSuisse.Saisie
         void cmbJoueurs_SelectedIndexChanged(object sender, EventArgs e)
         {
             // Permet de faire le rappel des partenaires potentiels
-            Joueur jPartPot = (Joueur)cmbJoueurs.SelectedItem;
+            RondeSuisse.Joueur jPartPot = (RondeSuisse.Joueur)cmbJoueurs.SelectedItem;
             Equipe eq = (Equipe)lbPairesDefinitives.SelectedItem;
             int index = 0;
 
@@ -224,8 +224,8 @@ namespace RondeSuisse.Saisie
                              select s;
             foreach (Equipe eq in lstEquipes)
             {
-                Joueur jAff = Globale.TournoisEnCours.Recherche_Joueur(eq.Id_Joueur1);
-                Joueur jPart = Globale.TournoisEnCours.Recherche_Joueur(eq.Id_Joueur2);
+                RondeSuisse.Joueur jAff = Globale.TournoisEnCours.Recherche_Joueur(eq.Id_Joueur1);
+                RondeSuisse.Joueur jPart = Globale.TournoisEnCours.Recherche_Joueur(eq.Id_Joueur2);
 
                 if (rbMixte.Checked)
                 {

@@ -49,24 +49,24 @@ namespace RondeSuisse.Saisie
         private void InitializeComponent()
         {
             this.gbTableau = new System.Windows.Forms.GroupBox();
-            this.rbDoubleH = new RondeSuisse.Saisie.RadioButton_alvoto();
-            this.rbMixte = new RondeSuisse.Saisie.RadioButton_alvoto();
-            this.rbDoubleD = new RondeSuisse.Saisie.RadioButton_alvoto();
+            this.rbDoubleH = new RondeSuisse.RadioButton_alvoto();
+            this.rbMixte = new RondeSuisse.RadioButton_alvoto();
+            this.rbDoubleD = new RondeSuisse.RadioButton_alvoto();
             this.btnProp2Def = new System.Windows.Forms.Button();
             this.btnProp2DefAll = new System.Windows.Forms.Button();
             this.btnDef2Prop = new System.Windows.Forms.Button();
             this.btnSeul2Prop = new System.Windows.Forms.Button();
             this.btnProp2Seul = new System.Windows.Forms.Button();
-            this.lbPairesDefinitives = new RondeSuisse.Saisie.ListBox_alvoto();
-            this.lblPairesDefinitives = new RondeSuisse.Saisie.Label_alvoto();
-            this.lbPairesProposees = new RondeSuisse.Saisie.ListBox_alvoto();
-            this.lblPairesProposees = new RondeSuisse.Saisie.Label_alvoto();
-            this.lbPartenairesDispos = new RondeSuisse.Saisie.ListBox_alvoto();
-            this.lbJoueursSeuls = new RondeSuisse.Saisie.ListBox_alvoto();
-            this.lblPartDispo = new RondeSuisse.Saisie.Label_alvoto();
-            this.lblJoueurSeul = new RondeSuisse.Saisie.Label_alvoto();
+            this.lbPairesDefinitives = new RondeSuisse.ListBox_alvoto();
+            this.lblPairesDefinitives = new RondeSuisse.Label_alvoto();
+            this.lbPairesProposees = new RondeSuisse.ListBox_alvoto();
+            this.lblPairesProposees = new RondeSuisse.Label_alvoto();
+            this.lbPartenairesDispos = new RondeSuisse.ListBox_alvoto();
+            this.lbJoueursSeuls = new RondeSuisse.ListBox_alvoto();
+            this.lblPartDispo = new RondeSuisse.Label_alvoto();
+            this.lblJoueurSeul = new RondeSuisse.Label_alvoto();
             this.btnFermer = new System.Windows.Forms.Button();
-            this.cmbCategorie = new RondeSuisse.Saisie.ComboBox_alvoto();
+            this.cmbCategorie = new RondeSuisse.ComboBox_alvoto();
             this.gbTableau.SuspendLayout();
             this.SuspendLayout();
             // 

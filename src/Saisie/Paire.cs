@@ -168,8 +168,8 @@ namespace RondeSuisse.Saisie
             if (lbJoueursSeuls.SelectedItems.Count == 0) return;
             if (lbPartenairesDispos.SelectedItems.Count == 0) return;
 
-            Joueur joueur = (Joueur)lbJoueursSeuls.SelectedItem;
-            Joueur partdispo = (Joueur)lbPartenairesDispos.SelectedItem;
+            RondeSuisse.Joueur joueur = (RondeSuisse.Joueur)lbJoueursSeuls.SelectedItem;
+            RondeSuisse.Joueur partdispo = (RondeSuisse.Joueur)lbPartenairesDispos.SelectedItem;
 
             // Affecte partenaires
             {
@@ -203,7 +203,7 @@ namespace RondeSuisse.Saisie
         {
             if (lbJoueursSeuls.SelectedItems.Count == 0) return;
 
-            Joueur j = (Joueur)lbJoueursSeuls.SelectedItem;
+            RondeSuisse.Joueur j = (RondeSuisse.Joueur)lbJoueursSeuls.SelectedItem;
             string cat = this.GetCategorie();
 
             lbPartenairesDispos.Items.Clear();
@@ -211,7 +211,7 @@ namespace RondeSuisse.Saisie
                     orderby s.Nom, s.Prenom
                     select s;
 
-            foreach (Joueur p in c)
+            foreach (RondeSuisse.Joueur p in c)
             {
                 // The partner must be a different player, have no partner yet (0) and be
                 // registered in the same category. Mixed needs the opposite sex, doubles the same
@@ -248,7 +248,7 @@ namespace RondeSuisse.Saisie
                     orderby s.Nom, s.Prenom
                     select s;
 
-            foreach (Joueur j in c)
+            foreach (RondeSuisse.Joueur j in c)
             {
                 if (rbMixte.Checked)
                 {
@@ -291,8 +291,8 @@ namespace RondeSuisse.Saisie
 
             foreach (Equipe ep in c)
             {
-                Joueur Joueur1 = Globale.TournoisEnCours.Recherche_Joueur(ep.Id_Joueur1);
-                Joueur Joueur2 = Globale.TournoisEnCours.Recherche_Joueur(ep.Id_Joueur2);
+                RondeSuisse.Joueur Joueur1 = Globale.TournoisEnCours.Recherche_Joueur(ep.Id_Joueur1);
+                RondeSuisse.Joueur Joueur2 = Globale.TournoisEnCours.Recherche_Joueur(ep.Id_Joueur2);
 
                 if (rbMixte.Checked)
                 {
@@ -329,7 +329,7 @@ namespace RondeSuisse.Saisie
             var c = from s in Globale.TournoisEnCours.Joueurs_Tournoi
                     orderby s.Nom, s.Prenom
                     select s;
-            foreach (Joueur j in c)
+            foreach (RondeSuisse.Joueur j in c)
             {
                 if (rbMixte.Checked)
                 {
