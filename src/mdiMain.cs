@@ -503,14 +503,15 @@ namespace RondeSuisse
         {
             InitializeComponent();
 
-            this.mdiClient1 = new System.Windows.Forms.MdiClient();
+            // The client is the one that IsMdiContainer creates, so MdiParent accepts this form.
+            this.IsMdiContainer = true;
+            this.mdiClient1 = this.Controls.OfType<MdiClient>().First();
 
             //--- mdiClient1 ---------------------------------
             this.mdiClient1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.mdiClient1.Name = "mdiClient1";
             this.mdiClient1.BackgroundImage = null;
             mdiClient1.AllowDrop = true;
-            this.Controls.AddRange(new System.Windows.Forms.Control[] { this.mdiClient1});
            
             this.Text = "Tournois";
             this.WindowState = FormWindowState.Maximized;

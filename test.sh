@@ -1,0 +1,14 @@
+#!/usr/bin/env bash
+# Installs what is missing (Mono, Xvfb, libgdiplus), builds the program and its tests, runs the tests.
+set -euo pipefail
+cd "$(dirname "$0")"
+if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xauth >/dev/null \
+   || ! ls /usr/lib/libgdiplus.so* /usr/lib/*/libgdiplus.so* >/dev/null 2>&1; then
+  apt-get update
+  DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel xvfb xauth libgdiplus
+fi
+dotnet build tests/RondeSuisse.Tests -c Release
+packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')
+runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
+cd tests/RondeSuisse.Tests/bin/Release/net48
+LANG=fr_FR.UTF-8 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" RondeSuisse.Tests.dll

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace RondeSuisse.Tests
+{
+    /// <summary>
+    /// Runs every test body on one UI thread, calls the forms' private handlers, and answers the
+    /// modal windows (message boxes, dialogs) that the code opens, recording their texts.
+    /// </summary>
+    public static class Outils
+    {
+        private static readonly BlockingCollection<Action> file = new BlockingCollection<Action>();
+
+        static Outils()
+        {
+            Thread t = new Thread(() => { while (true) file.Take()(); });
+            t.IsBackground = true;
+            t.SetApartmentState(ApartmentState.STA);
+            t.Start();
+        }
+
+        public static void Ui(Action action)
+        {
+            Exception erreur = null;
+            using (ManualResetEvent fin = new ManualResetEvent(false))
+            {
+                file.Add(() => { try { action(); } catch (Exception e) { erreur = e; } finally { fin.Set(); } });
+                fin.WaitOne();
+            }
+            if (erreur != null) throw new Exception(erreur.Message, erreur);
+        }
+
+        /// <summary>Messages shown by the modal windows closed while Repondre ran.</summary>
+        public static List<string> Messages = new List<string>();
+
+        /// <summary>
+        /// Runs action; each modal window it opens is handed to traitement (if given) and then
+        /// closed with the answer taken in order from reponses (the last one repeats).
+        /// </summary>
+        public static void Repondre(Action action, params DialogResult[] reponses)
+        {
+            Repondre(action, null, reponses);
+        }
+
+        public static void Repondre(Action action, Action<Form> traitement, params DialogResult[] reponses)
+        {
+            int n = 0;
+            HashSet<Form> vues = new HashSet<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+                {
+                    if (!f.Modal || !f.Visible || vues.Contains(f)) continue;
+                    vues.Add(f);
+                    FieldInfo texte = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                    Messages.Add(texte != null ? (string)texte.GetValue(f) : f.Text);
+                    if (traitement != null && texte == null) traitement(f);
+                    f.DialogResult = reponses.Length == 0 ? DialogResult.OK : reponses[Math.Min(n, reponses.Length - 1)];
+                    n++;
+                }
+            };
+            Messages.Clear();
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        /// <summary>Calls a private or public instance method, such as an event handler.</summary>
+        public static object Appel(object cible, string methode, params object[] args)
+        {
+            MethodInfo m = cible.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
+                .First(x => x.Name == methode && x.GetParameters().Length == args.Length);
+            try { return m.Invoke(cible, args); }
+            catch (TargetInvocationException e) { throw e.InnerException; }
+        }
+
+        public static void Clic(object cible, string methode)
+        {
+            Appel(cible, methode, null, EventArgs.Empty);
+        }
+
+        /// <summary>Reads a private field of a form, such as one of its controls.</summary>
+        public static T Champ<T>(object cible, string nom)
+        {
+            for (Type t = cible.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(nom, BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance);
+                if (f != null) return (T)f.GetValue(cible);
+            }
+            throw new MissingFieldException(nom);
+        }
+    }
+}
