@@ -9,6 +9,7 @@ if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command
 fi
 dotnet build tests/RondeSuisse.Tests -c Release
 packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages: *//')
-runner="$packages/xunit.runner.console/2.9.3/tools/net472/xunit.console.exe"
 cd tests/RondeSuisse.Tests/bin/Release/net48
-LANG=fr_FR.UTF-8 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono "$runner" RondeSuisse.Tests.dll
+# The runner sits beside the program, so Application.StartupPath is the folder that holds Modeles/.
+cp "$packages"/xunit.runner.console/2.9.3/tools/net472/* .
+LANG=fr_FR.UTF-8 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono xunit.console.exe RondeSuisse.Tests.dll "$@"

@@ -67,10 +67,9 @@ namespace RondeSuisse.Impression
                 // time slot by time slot.
                 if (colonne == 1) ligneterrain += "<TR>\n<TD>" + Globale.Heure2String(m_en_cours.Heure_Prevue, m_en_cours.Minute_Prevue) + "</TD>\n";
                 Tableau t = Globale.TournoisEnCours.Recherche_Tableau(m_en_cours.Id_Tableau);
-                // A match whose event is not found adds no cell and does not advance the column,
-                // so the next match takes its court column.
-                if (t == null) continue;
-                ligneterrain += "<TD>" + m_en_cours.Numero_Match.ToString() + " - Tour " + m_en_cours.Tour_Jeu + "/" + t.NombreTourPossible() + "<BR/>" + t.ToString() + "</TD>\n";
+                // A pause (no event) takes its court column with an empty cell.
+                if (t == null) ligneterrain += "<TD></TD>\n";
+                else ligneterrain += "<TD>" + m_en_cours.Numero_Match.ToString() + " - Tour " + m_en_cours.Tour_Jeu + "/" + t.NombreTourPossible() + "<BR/>" + t.ToString() + "</TD>\n";
                 colonne++;
                 // With Nb_Terrains at 4, matches 1 to 4 fill one row and match 5 starts a new one;
                 // a last row that is not full is left without its closing tag.
