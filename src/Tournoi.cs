@@ -485,13 +485,15 @@ namespace RondeSuisse {
                 if (tableau.GetEquipeTour() % 2 == 1) {
                     foreach (Echeancier echeancier in this.Echeanciers) {
                         for (int iTour = 1; iTour <= tableau.NombreTourPossible(); iTour++) {
+                            // The bye goes to a schedule where this round is played.
+                            if (!Matchs.Any(m => m.Id_Echeancier == echeancier.Id_Echeancier && m.Id_Tableau == tableau.Id_Tableau && m.Tour_Jeu == iTour)) continue;
                             // A placeholder match is marked by a negative Id_Equipe2, set to the
                             // negated draw id below, so this picks only the bye already present
-                            // for this schedule, draw and round.
-                            Matchs_Tour = Globale.TournoisEnCours.Matchs.Where(m => m.Id_Echeancier == echeancier.Id_Echeancier && m.Id_Tableau == tableau.Id_Tableau && m.Tour_Jeu == iTour && m.Id_Equipe2 < 0);
+                            // for this draw and round, in any schedule.
+                            Matchs_Tour = Globale.TournoisEnCours.Matchs.Where(m => m.Id_Tableau == tableau.Id_Tableau && m.Tour_Jeu == iTour && m.Id_Equipe2 < 0);
                             nombreMatchs = Matchs_Tour.Count();
-                            // Only one placeholder per schedule, draw and round: if one exists
-                            // nothing is added, so running this again does not duplicate byes.
+                            // Only one placeholder per draw and round: if one exists nothing is
+                            // added, so running this again does not duplicate byes.
                             if (nombreMatchs == 0) {
                                 IEquipe = Globale.TournoisEnCours.Equipes_Tournoi.Where(e => e.Id_Tableau == tableau.Id_Tableau);
                                 foreach (Equipe e in IEquipe) {
@@ -514,8 +516,8 @@ namespace RondeSuisse {
                                         // -3.
                                         matchAdd.Numero_Match = - matchAdd.Numero_Match;
                                         matchAdd.Id_Equipe2 = - tableau.Id_Tableau;
-                                        // Stop after one placeholder so each round of this
-                                        // schedule gets at most one.
+                                        // Stop after one placeholder so each round gets at
+                                        // most one.
                                         break;
                                     }
                                 }

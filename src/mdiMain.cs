@@ -53,6 +53,8 @@ namespace RondeSuisse
         private System.Windows.Forms.ToolStripMenuItem tsmi_Imp_Matchs_Tour_Tableau;
         private System.Windows.Forms.ToolStripDropDownButton tsddb_Extra;
         private System.Windows.Forms.ToolStripMenuItem tsmi_ModifEquipe;
+        private System.Windows.Forms.ToolStripMenuItem tsmi_ModifMatch;
+        private System.Windows.Forms.ToolStripMenuItem tsmi_Importation;
         private System.Windows.Forms.ToolStripMenuItem tsmi_Imp_Joueurs;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem5;
         private System.Windows.Forms.ToolStripMenuItem tsmi_Imp_JoueursClub;
@@ -127,6 +129,8 @@ namespace RondeSuisse
             this.tsmi_AProposDe = new System.Windows.Forms.ToolStripMenuItem();
             this.tsddb_Extra = new System.Windows.Forms.ToolStripDropDownButton();
             this.tsmi_ModifEquipe = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmi_ModifMatch = new System.Windows.Forms.ToolStripMenuItem();
+            this.tsmi_Importation = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmi_ReValidationEquipes = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmi_VerifConflit = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmi_Exportation = new System.Windows.Forms.ToolStripMenuItem();
@@ -445,9 +449,11 @@ namespace RondeSuisse
             this.tsddb_Extra.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
             this.tsddb_Extra.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmi_ModifEquipe,
+            this.tsmi_ModifMatch,
             this.tsmi_ReValidationEquipes,
             this.tsmi_VerifConflit,
-            this.tsmi_Exportation});
+            this.tsmi_Exportation,
+            this.tsmi_Importation});
             this.tsddb_Extra.ImageTransparentColor = System.Drawing.Color.Magenta;
             this.tsddb_Extra.Name = "tsddb_Extra";
             this.tsddb_Extra.Size = new System.Drawing.Size(45, 22);
@@ -459,6 +465,12 @@ namespace RondeSuisse
             this.tsmi_ModifEquipe.Name = "tsmi_ModifEquipe";
             this.tsmi_ModifEquipe.Size = new System.Drawing.Size(266, 22);
             this.tsmi_ModifEquipe.Text = "Chgt Joueur Dans Equipe";
+            // 
+            // tsmi_ModifMatch
+            // 
+            this.tsmi_ModifMatch.Name = "tsmi_ModifMatch";
+            this.tsmi_ModifMatch.Size = new System.Drawing.Size(266, 22);
+            this.tsmi_ModifMatch.Text = "Remplacement d'une équipe dans les matchs";
             // 
             // tsmi_ReValidationEquipes
             // 
@@ -477,6 +489,12 @@ namespace RondeSuisse
             this.tsmi_Exportation.Name = "tsmi_Exportation";
             this.tsmi_Exportation.Size = new System.Drawing.Size(266, 22);
             this.tsmi_Exportation.Text = "Exportation";
+            // 
+            // tsmi_Importation
+            // 
+            this.tsmi_Importation.Name = "tsmi_Importation";
+            this.tsmi_Importation.Size = new System.Drawing.Size(266, 22);
+            this.tsmi_Importation.Text = "Importation";
             // 
             // tsmi_Export_XML
             // 
@@ -538,6 +556,7 @@ namespace RondeSuisse
 
             tsmi_Repartition.Click +=new EventHandler(tsmi_Repartition_Click);
             this.tsmi_ModifEquipe.Click += new System.EventHandler(this.tsmi_ModifEquipe_Click);
+            this.tsmi_ModifMatch.Click += new System.EventHandler(this.tsmi_ModifMatch_Click);
             tsmi_ReValidationEquipes.Click +=new EventHandler(tsmi_ReValidationEquipes_Click);
             tsmi_VerifConflit.Click +=new EventHandler(tsmi_VerifConflit_Click);
 
@@ -551,6 +570,7 @@ namespace RondeSuisse
             tsmi_Imp_Explication.Click +=new EventHandler(tsmi_Imp_Explication_Click);
 
             tsmi_Exportation.Click +=new EventHandler(tsmi_Exportation_Click);
+            tsmi_Importation.Click += new EventHandler(tsmi_Importation_Click);
 
             Load += new EventHandler(mdiMain_Load);       
         }
@@ -559,6 +579,12 @@ namespace RondeSuisse
         private void tsmi_Exportation_Click(object sender, EventArgs e)
         {
             Saisie.Exportation frm = new Saisie.Exportation();
+            frm.ShowDialog();
+        }
+
+        private void tsmi_Importation_Click(object sender, EventArgs e)
+        {
+            Saisie.Importation frm = new Saisie.Importation();
             frm.ShowDialog();
         }
 
@@ -742,18 +768,17 @@ namespace RondeSuisse
                 if (t == null) continue;
 
                 Equipe e1 = Globale.TournoisEnCours.Recherche_Equipe(m.Id_Equipe1);
-                // If any lookup for the first team fails, the whole match is skipped, including
-                // the second team.
+                // If the first team or its first player is not found, the whole match is skipped,
+                // including the second team. A singles team has no second player.
                 if (e1 == null) continue;
 
                 Joueur j11 = Globale.TournoisEnCours.Recherche_Joueur(e1.Id_Joueur1);
                 if (j11 == null) continue;
 
                 Joueur j12 = Globale.TournoisEnCours.Recherche_Joueur(e1.Id_Joueur2);
-                if (j12 == null) continue;
 
                 erreur += VerifConflitJoueur(t, j11);
-                erreur += VerifConflitJoueur(t, j12);
+                if (j12 != null) erreur += VerifConflitJoueur(t, j12);
 
 
                 Equipe e2 = Globale.TournoisEnCours.Recherche_Equipe(m.Id_Equipe2);
@@ -763,10 +788,9 @@ namespace RondeSuisse
                 if (j21 == null) continue;
 
                 Joueur j22 = Globale.TournoisEnCours.Recherche_Joueur(e2.Id_Joueur2);
-                if (j22 == null) continue;
 
                 erreur += VerifConflitJoueur(t, j21);
-                erreur += VerifConflitJoueur(t, j22);
+                if (j22 != null) erreur += VerifConflitJoueur(t, j22);
 
             }
 
@@ -780,6 +804,12 @@ namespace RondeSuisse
         private void tsmi_ModifEquipe_Click(object sender, EventArgs e)
         {
             ModifEquipe frm = new ModifEquipe();
+            frm.ShowDialog();
+        }
+
+        private void tsmi_ModifMatch_Click(object sender, EventArgs e)
+        {
+            ModifMatch frm = new ModifMatch();
             frm.ShowDialog();
         }
 
@@ -986,7 +1016,7 @@ namespace RondeSuisse
         /// <summary>
         /// Asks to save first when bConfirmation is true. Cancel aborts, and a failed save aborts
         /// with an alert. Cancelling the file dialog replaces the current tournament with an empty
-        /// one.
+        /// one, with no file name, so the next save asks for one.
         /// </summary>
         private void Chargement_Tournoi(bool bConfirmation)
         {
@@ -1003,6 +1033,7 @@ namespace RondeSuisse
             f.Filter = "Fichiers alvoto (*.alvoto)|*.alvoto|Tous les fichiers (*.*)|*.*";
             if (f.ShowDialog() != DialogResult.OK)
             {
+                Data_Tournoi.FileName = "";
                 Globale.TournoisEnCours = new Tournoi();
                 return;
             }

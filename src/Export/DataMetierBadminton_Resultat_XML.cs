@@ -329,7 +329,7 @@ namespace RondeSuisse.Export
         {
             XElement player = new XElement(stNameXML,
                 new XAttribute("LEVEL", LEVEL),
-                new XAttribute("CPPH", CPPH.ToString("n2").Replace(',', '.')));
+                new XAttribute("CPPH", CPPH.ToString("F2").Replace(',', '.')));
             return player;
         }
     }
@@ -538,7 +538,7 @@ namespace RondeSuisse.Export
         /// </summary>
         public string DURATION;
         /// <summary>
-        /// Nature du match SH (Single), DH (Double), DX (Mixed). La valeur MX est convertie en DX.
+        /// Nature du match SH (Single), DH (Double), DX (Mixed). La valeur Mx des tableaux mixtes est convertie en DX.
         /// </summary>
         public string DISCIPLINE;
         /// <summary>
@@ -566,11 +566,11 @@ namespace RondeSuisse.Export
             PAIRS = new List<DataMetierBadminton_Resultat_XML_EVENT_ROUND_MATCH_PAIR>();
         }
         /// <summary>
-        /// MX is changed to DX on the field itself, so the object keeps DX after export.
+        /// Mx is changed to DX on the field itself, so the object keeps DX after export.
         /// </summary>
         public XElement Get_XML()
         {
-            if (DISCIPLINE == "MX") DISCIPLINE = "DX";
+            if (DISCIPLINE == "Mx") DISCIPLINE = "DX";
             XElement rm = new XElement("MATCH",
                 new XAttribute("IDMATCH", IDMATCH),
                 new XAttribute("ORDER", ORDER),

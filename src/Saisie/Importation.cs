@@ -172,7 +172,7 @@ namespace RondeSuisse.Saisie
                                        Departement = dep,
                                        Resp_Email = cl.Mail,
                                        Resp_Tel_Pers = cl.Tel,
-                                       Resp_Ville = cl.Ville,
+                                       Ville = cl.Ville,
                                        Responsable = cl.Prenom + " " + cl.Nom,
                                        Sigle = cl.Sigle,
                                        Ligue_Club = ligue
