@@ -26,7 +26,7 @@ namespace RondeSuisse
 			String buffer = "";
 			// Parametres is the inside of the Param object, without braces. For example, function
 			// F with "\"A\":\"1\"" yields QueryJson={"Function":"F","Param":{"A":"1"}}.
-			String FFBAD = @"https://ws.ffbad.com/rest/?AuthJson={""Login"":""" + Login + @""",""Password"":""" + PassWord + @"""}&QueryJson={""Function"":""" + stFonction + @""",""Param"":{" + Parametres + "}}";
+			String FFBAD = Properties.Settings.Default.Adresse_Service_Web + @"?AuthJson={""Login"":""" + Login + @""",""Password"":""" + PassWord + @"""}&QueryJson={""Function"":""" + stFonction + @""",""Param"":{" + Parametres + "}}";
 
 			HttpWebRequest httpRequest = (HttpWebRequest)WebRequest.Create(FFBAD);
 

@@ -12,5 +12,21 @@ namespace RondeSuisse.Properties {
                 return defaultInstance;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("https://ws.ffbad.com/rest/")]
+        public string Adresse_Service_Web {
+            get {
+                return ((string)(this["Adresse_Service_Web"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://downloads.example/sport/externe/")]
+        public string Adresse_Telechargement {
+            get {
+                return ((string)(this["Adresse_Telechargement"]));
+            }
+        }
     }
 }

@@ -74,7 +74,7 @@ namespace RondeSuisse.Saisie
             // example, "07.xml".
             string fichier = this.cmbDep.Items[this.cmbDep.SelectedIndex].ToString();
 
-            if (this.DownloadFile("http://downloads.example/sport/externe/" + fichier + ".xml", Application.StartupPath + "\\" + fichier + ".xml"))
+            if (this.DownloadFile(Properties.Settings.Default.Adresse_Telechargement + fichier + ".xml", Application.StartupPath + "\\" + fichier + ".xml"))
             {
                 // Players are reloaded only after a successful download. On failure the earlier
                 // local file, if any, stays in place and nothing is reloaded.
@@ -253,7 +253,7 @@ namespace RondeSuisse.Saisie
         private void btnImporter_Click(object sender, EventArgs e)
         {
             if (this.DownloadFile(
-                    "http://downloads.example/sport/externe/clubs_rs.xml",
+                    Properties.Settings.Default.Adresse_Telechargement + "clubs_rs.xml",
                     Application.StartupPath + "\\clubs_rs.xml"))
             {
                 this.Chargement_Club_Ligue();
