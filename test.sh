@@ -2,8 +2,7 @@
 # Installs what is missing (Mono, Xvfb, libgdiplus), builds the program and its tests, runs the tests.
 set -euo pipefail
 cd "$(dirname "$0")"
-if ! command -v mono >/dev/null || ! command -v xvfb-run >/dev/null || ! command -v xauth >/dev/null \
-   || ! ls /usr/lib/libgdiplus.so* /usr/lib/*/libgdiplus.so* >/dev/null 2>&1; then
+if ! dpkg -s mono-devel xvfb xauth libgdiplus >/dev/null 2>&1; then
   apt-get update
   DEBIAN_FRONTEND=noninteractive apt-get install -y mono-devel xvfb xauth libgdiplus
 fi

@@ -64,7 +64,7 @@ namespace RondeSuisse.Tests
                     FieldInfo texte = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Messages.Add(texte != null ? (string)texte.GetValue(f) : f.Text);
                     if (traitement != null && texte == null) traitement(f);
-                    f.DialogResult = reponses.Length == 0 ? DialogResult.OK : reponses[Math.Min(n, reponses.Length - 1)];
+                    if (f.Visible) f.DialogResult = reponses.Length == 0 ? DialogResult.OK : reponses[Math.Min(n, reponses.Length - 1)];
                     n++;
                 }
             };
@@ -77,8 +77,10 @@ namespace RondeSuisse.Tests
         /// <summary>Calls a private or public instance method, such as an event handler.</summary>
         public static object Appel(object cible, string methode, params object[] args)
         {
-            MethodInfo m = cible.GetType().GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance)
-                .First(x => x.Name == methode && x.GetParameters().Length == args.Length);
+            MethodInfo m = null;
+            for (Type t = cible.GetType(); m == null; t = t.BaseType)
+                m = t.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly)
+                    .FirstOrDefault(x => x.Name == methode && x.GetParameters().Length == args.Length);
             try { return m.Invoke(cible, args); }
             catch (TargetInvocationException e) { throw e.InnerException; }
         }
@@ -86,6 +88,23 @@ namespace RondeSuisse.Tests
         public static void Clic(object cible, string methode)
         {
             Appel(cible, methode, null, EventArgs.Empty);
+        }
+
+        /// <summary>Answers a Mono file dialog with a file name, as a user typing it and clicking Save or Open.</summary>
+        public static void Fichier(Form dialogue, string chemin)
+        {
+            ComboBox nom = Tous(dialogue).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown);
+            nom.Text = chemin;
+            ((Button)dialogue.AcceptButton).PerformClick();
+        }
+
+        public static IEnumerable<Control> Tous(Control parent)
+        {
+            foreach (Control c in parent.Controls)
+            {
+                yield return c;
+                foreach (Control e in Tous(c)) yield return e;
+            }
         }
 
         /// <summary>Reads a private field of a form, such as one of its controls.</summary>
