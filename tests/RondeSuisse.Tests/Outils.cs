@@ -63,9 +63,13 @@ namespace RondeSuisse.Tests
                     vues.Add(f);
                     FieldInfo texte = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                     Messages.Add(texte != null ? (string)texte.GetValue(f) : f.Text);
-                    if (traitement != null && texte == null) traitement(f);
-                    if (f.Visible) f.DialogResult = reponses.Length == 0 ? DialogResult.OK : reponses[Math.Min(n, reponses.Length - 1)];
-                    n++;
+                    DialogResult reponse = reponses.Length == 0 ? DialogResult.OK : reponses[Math.Min(n++, reponses.Length - 1)];
+                    // Posted, not run in the tick, so that the windows it opens in turn are answered too.
+                    f.BeginInvoke((Action)(() =>
+                    {
+                        if (traitement != null && texte == null) traitement(f);
+                        if (f.Visible) f.DialogResult = reponse;
+                    }));
                 }
             };
             Messages.Clear();
