@@ -25,7 +25,7 @@ namespace ServiceFederation
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add(args.Length > 0 ? args[0] : "http://127.0.0.1:8765/");
             listener.Start();
-            Console.WriteLine("ServiceFederation prêt");
+            Console.WriteLine("ServiceFederation: " + listener.Prefixes.First());
             while (true)
             {
                 HttpListenerContext ctx = listener.GetContext();
