@@ -11,4 +11,5 @@ packages=$(dotnet nuget locals global-packages --list | sed 's/^global-packages:
 cd tests/RondeSuisse.Tests/bin/Release/net48
 # The runner sits beside the program, so Application.StartupPath is the folder that holds Modeles/.
 cp "$packages"/xunit.runner.console/2.9.3/tools/net472/* .
-LANG=fr_FR.UTF-8 MONO_IOMAP=all xvfb-run -a -s "-screen 0 1280x1024x24" mono xunit.console.exe RondeSuisse.Tests.dll "$@"
+# A run that hangs on a window left open fails after 20 minutes.
+LANG=fr_FR.UTF-8 MONO_IOMAP=all timeout 1200 xvfb-run -a -s "-screen 0 1280x1024x24" mono xunit.console.exe RondeSuisse.Tests.dll "$@"

@@ -19,7 +19,7 @@ namespace RondeSuisse.Tests
 
                 Outils.Clic(main, "tsmi_Salles_Click");
                 Assert.IsType<Saisie.Salle>(main.MdiChildren.Single());
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -52,7 +52,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal(25, t.Tps_Repos_Double);
                 Assert.True(t.Enreg_Auto);
                 Assert.Equal(2, t.Nb_Sets_Gagnants);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
     }

@@ -72,7 +72,7 @@ namespace RondeSuisse.Tests
                     Assert.Equal(DateTime.Today.ToString("yyMMdd"), lignes[i]["DATE"]);
                 }
                 Assert.Equal("59", lignes[0]["DEPG"]);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
             Assert.Equal(6, termines.Count);
         }
@@ -89,7 +89,7 @@ namespace RondeSuisse.Tests
                 T.Joueurs_Tournoi.Single(j => j.Nom == "H1").Cpp_Simple = 1234.5m;
                 Outils.Repondre(() => Outils.Clic(main, "tsmi_Export_XML_Click"), f => Outils.Fichier(f, fichier));
                 Assert.Equal("Exportation terminée.", Outils.Messages.Last());
-                main.Dispose();
+                Scenario.Ferme(main);
             });
             XElement resultats = XElement.Load(fichier);
             Assert.Equal("RESULTS", resultats.Name.LocalName);
@@ -116,7 +116,7 @@ namespace RondeSuisse.Tests
                 Assert.Contains("Paul H2", alerte);
                 Assert.Contains("Lea F3", alerte);
                 Assert.DoesNotContain("Paul H1", alerte);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -130,7 +130,7 @@ namespace RondeSuisse.Tests
                 mdiMain main;
                 Scenario.Joue(out main);
                 Outils.Repondre(() => Outils.Clic(main, "tsmi_Exportation_Click"));
-                main.Dispose();
+                Scenario.Ferme(main);
             });
             XElement res = XElement.Load(fichier);
             List<XElement> sd = res.Elements("resultat").Where(r => (string)r.Element("type") == "SD" && (string)r.Element("categorie") == "A").ToList();

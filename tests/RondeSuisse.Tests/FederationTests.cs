@@ -80,7 +80,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal("LAMBERT", j.Nom);
                 Assert.Equal(c.Id_Club, j.Id_Club);
                 Assert.False(j.Sexe_Homme);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -95,7 +95,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal("", Outils.Champ<TextBox>(f, "tbNom").Text);
                 Assert.Empty(T.Ligues_Tournoi);
                 Assert.Empty(T.Clubs_Tournoi);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -142,7 +142,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal(T.Ligues_Tournoi[0].Id_Ligue, c.Ligue_Club);
                 Assert.Equal(2, T.Import_Joueurs.Count);
                 Assert.Equal(12.5m, T.Import_Joueurs.Single(j => j.Licence == "06512345").Moy_Simple);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
             Assert.True(File.Exists(Path.Combine(dossier, "92.xml")));
         }

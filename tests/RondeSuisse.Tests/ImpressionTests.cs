@@ -27,7 +27,7 @@ namespace RondeSuisse.Tests
                 Outils.Repondre(() => impression(main, f));
                 Assert.Contains(Outils.Messages, m => m != null);
                 page = File.ReadAllText(chemin);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
             Assert.DoesNotContain("<title>", page.Substring(page.IndexOf("</head>")));
             return page;

@@ -41,7 +41,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal(new[] { jour1.Id_Echeancier, jour2.Id_Echeancier }, byes.Select(m => m.Id_Echeancier));
                 Assert.Empty(Byes(Scenario.Tableau("SH")));
                 Assert.Equal(3 * 2, T.Matchs.Count(m => m.Id_Tableau == Scenario.Tableau("SH").Id_Tableau));
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -60,7 +60,7 @@ namespace RondeSuisse.Tests
                 Assert.True(bye.Id_Equipe1 > 0);
                 Assert.Equal(Match.Etat_Match.Termine, bye.Etat);
                 Assert.Equal(1, Scenario.Tableau("SD").Tour_Jeu);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -94,7 +94,7 @@ namespace RondeSuisse.Tests
                 string res = "";
                 Assert.Equal(2, ab.EquipeGagnante(2, ref res));
                 Assert.True(ab.isAbandon());
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -136,7 +136,7 @@ namespace RondeSuisse.Tests
                 Scenario.ToursSuivants(f);
                 Assert.Equal(3, sh.Tour_Jeu);
                 Assert.Equal(2, sd.Tour_Jeu);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -166,7 +166,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal(nouvelle.Id_Equipe, m.Id_Equipe1);
                 Assert.Equal(points, nouvelle.Average_Point);
                 Assert.Equal(0, ancienne.Average_Point);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 

@@ -24,7 +24,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal(DateTime.Today, s.Date_Debut);
                 Assert.Equal(2, s.Nb_Jours);
                 Assert.Equal(2, s.Nb_Terrains);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -36,7 +36,7 @@ namespace RondeSuisse.Tests
                 mdiMain main = Scenario.Main();
                 Scenario.Categories(main);
                 Assert.Equal(new[] { "A", "B" }, T.Categories.Select(c => c.Libelle));
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -60,7 +60,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal("Lille", c.Ville);
                 Assert.Equal(l.Id_Ligue, c.Ligue_Club);
                 Assert.Equal(59, c.Departement);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -77,7 +77,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal("06500005", J("F1").Num_Licence);
                 Assert.Equal(T.Clubs_Tournoi[1].Id_Club, J("H1").Id_Club);
                 Assert.Equal("D9", J("H1").Class_Simple);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -96,7 +96,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal(J("H3").Id_Joueur, J("F3").Partenaire_Mixte);
                 Assert.Equal("A", J("F4").Insr_Mixte);
                 Assert.Equal(0, J("F4").Partenaire_Mixte);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -111,7 +111,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal(3, Scenario.NombreEquipes(Scenario.Tableau("Mx")));
                 Equipe e = T.Equipes_Tournoi.Single(x => x.Id_Joueur1 == J("H1").Id_Joueur && x.Id_Joueur2 == J("F1").Id_Joueur);
                 Assert.Equal(Scenario.Tableau("Mx").Id_Tableau, e.Id_Tableau);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -125,14 +125,14 @@ namespace RondeSuisse.Tests
                 string avant = Globale.Serialize_Tournoi(T);
                 Data_Tournoi.FileName = fichier;
                 Outils.Clic(main, "tsmi_Enregistrer_Click");
-                main.Dispose();
+                Scenario.Ferme(main);
 
                 Globale.TournoisEnCours = null;
                 mdiMain relance = new mdiMain();
                 Outils.Repondre(() => relance.Show(), f => Outils.Fichier(f, fichier));
                 Assert.Equal(fichier, Data_Tournoi.FileName);
                 Assert.Equal(avant, Globale.Serialize_Tournoi(T));
-                relance.Dispose();
+                Scenario.Ferme(relance);
             });
         }
 
@@ -146,7 +146,7 @@ namespace RondeSuisse.Tests
                 Outils.Repondre(() => Outils.Clic(main, "tsmi_Charger_Click"), DialogResult.No, DialogResult.Cancel);
                 Assert.Empty(T.Joueurs_Tournoi);
                 Assert.Equal("", Data_Tournoi.FileName);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -172,7 +172,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal(J("F4").Id_Joueur, J("H1").Partenaire_Mixte);
                 Assert.Equal(J("H1").Id_Joueur, J("F4").Partenaire_Mixte);
                 Assert.Equal(0, J("F1").Partenaire_Mixte);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -187,7 +187,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal("Réévaluation terminée !", Outils.Messages.Single());
                 Equipe eq = T.Recherche_Equipe(J("F3").Id_Joueur, 0);
                 Assert.Equal(Scenario.Tableau("SD", "B").Id_Tableau, eq.Id_Tableau);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
 
@@ -214,7 +214,7 @@ namespace RondeSuisse.Tests
                 Assert.Contains("F1 (D9) (Double : B) ne joue pas dans le bon tableau", page);
                 Assert.Contains("Tableau different : Lea F2", page);
                 Assert.DoesNotContain("Aucun Conflit", page);
-                main.Dispose();
+                Scenario.Ferme(main);
             });
         }
     }

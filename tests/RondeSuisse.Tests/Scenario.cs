@@ -20,6 +20,13 @@ namespace RondeSuisse.Tests
             return main;
         }
 
+        /// <summary>Fichier > Quitter without saving: the open screens close too (Lancement stops its timer).</summary>
+        public static void Ferme(mdiMain main)
+        {
+            Outils.Repondre(() => Outils.Clic(main, "tsmi_Quitter_Click"), DialogResult.No);
+            main.Dispose();
+        }
+
         public static T Ouvre<T>(mdiMain main, string menu) where T : Form
         {
             Outils.Clic(main, menu);
@@ -207,15 +214,16 @@ namespace RondeSuisse.Tests
                 Texte(f, "tbMinute", "0");
                 Texte(f, "tbDureeMatch", "30");
                 Outils.Appel(f, "ValidationRapideEcheancier");
-                for (int n = aRepartir.Items.Count - 1; n >= 0; n--)
+                bool dernier = jour == jours.Items.Count - 1;
+                // The list runs DD, DH, Mx, SD, SH: taken from the bottom, singles come first.
+                foreach (object r in aRepartir.Items.Cast<ListViewItem>().Select(i => i.Tag).Reverse().ToList())
                 {
-                    if (n >= aRepartir.Items.Count) continue;
-                    TableauARepartir r = (TableauARepartir)aRepartir.Items[n].Tag;
+                    Func<ListViewItem> ligne = () => aRepartir.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Tag == r);
                     do
                     {
-                        aRepartir.Items[n].Selected = true;
+                        ligne().Selected = true;
                         Outils.Clic(f, "btnRepartirTour2Echeance_Click");
-                    } while (jour == jours.Items.Count - 1 && aRepartir.Items.Contains(aRepartir.Items.Cast<ListViewItem>().FirstOrDefault(i => i.Tag == r)));
+                    } while (dernier && ligne() != null);
                 }
             }
             f.Close();
