@@ -1500,10 +1500,9 @@ namespace RondeSuisse
                     mx.PAIRS.Add(pr1);
 
                     DataMetierBadminton_Resultat_XML_EVENT_ROUND_MATCH_PAIR_SCORING sc1 = new DataMetierBadminton_Resultat_XML_EVENT_ROUND_MATCH_PAIR_SCORING();
-                    // Only the first two sets are written, and missing or null sets are skipped,
-                    // so a pair can carry fewer than two scores.
-                    for (int i = 0; i < 2; i++)
-                        if (i < m.Sets_Match.Count && m.Sets_Match[i] != null)
+                    // Every set of the match is written; null sets are skipped.
+                    for (int i = 0; i < m.Sets_Match.Count; i++)
+                        if (m.Sets_Match[i] != null)
                             sc1.SETS.Add(m.Sets_Match[i].Eq1_Points);
                     pr1.SCORING = sc1;
 
@@ -1571,8 +1570,8 @@ namespace RondeSuisse
                     mx.PAIRS.Add(pr2);
 
                     DataMetierBadminton_Resultat_XML_EVENT_ROUND_MATCH_PAIR_SCORING sc2 = new DataMetierBadminton_Resultat_XML_EVENT_ROUND_MATCH_PAIR_SCORING();
-                    for (int i = 0; i < 2; i++)
-                        if (i < m.Sets_Match.Count && m.Sets_Match[i] != null)
+                    for (int i = 0; i < m.Sets_Match.Count; i++)
+                        if (m.Sets_Match[i] != null)
                             sc2.SETS.Add(m.Sets_Match[i].Eq2_Points);
                     pr2.SCORING = sc2;
                     

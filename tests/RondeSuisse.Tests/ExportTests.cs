@@ -85,7 +85,8 @@ namespace RondeSuisse.Tests
             Outils.Ui(() =>
             {
                 mdiMain main;
-                Scenario.Joue(out main);
+                Saisie.Lancement lancement = Scenario.Joue(out main);
+                Scenario.Score(lancement, Scenario.Matchs(Scenario.Tableau("DH"), 1)[0], false, "21-19", "15-21", "21-17");
                 T.Joueurs_Tournoi.Single(j => j.Nom == "H1").Cpp_Simple = 1234.5m;
                 Outils.Repondre(() => Outils.Clic(main, "tsmi_Export_XML_Click"), f => Outils.Fichier(f, fichier));
                 Assert.Equal("Exportation terminée.", Outils.Messages.Last());
@@ -99,6 +100,11 @@ namespace RondeSuisse.Tests
             XElement mixte = resultats.Descendants("EVENT").Single(e => e.Descendants("MATCH").Any(m => (string)m.Attribute("DISCIPLINE") == "DX"));
             Assert.Equal("Mx", (string)mixte.Attribute("DISC_EVENT") ?? mixte.Elements().First(x => x.Name.LocalName == "DISC_EVENT").Value);
             Assert.DoesNotContain(resultats.Descendants("MATCH"), m => (string)m.Attribute("DISCIPLINE") == "Mx");
+            // The three-set DH match: every set on both pairs, the winner on the first.
+            List<XElement> paires = resultats.Descendants("MATCH").Single(m => (string)m.Attribute("DISCIPLINE") == "DH").Elements("PAIR").ToList();
+            Assert.Equal("SET1=\"21\" SET2=\"15\" SET3=\"21\"", string.Join(" ", paires[0].Element("SCORING").Attributes()));
+            Assert.Equal("SET1=\"19\" SET2=\"21\" SET3=\"17\"", string.Join(" ", paires[1].Element("SCORING").Attributes()));
+            Assert.Equal("1", (string)paires[0].Attribute("WINNER"));
             // Six played matches and the two byes (won 21-0 21-0) of the odd draws.
             Assert.Equal(8, resultats.Descendants("MATCH").Count());
         }
