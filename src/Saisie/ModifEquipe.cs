@@ -94,10 +94,9 @@ namespace RondeSuisse.Saisie
             // The player who leaves is whichever team member is not jRest. If jRest is player 2,
             // player 1 is the one dropped.
             var oldeq = Globale.TournoisEnCours.Recherche_Joueur(eq.Id_Joueur1 == jRest.Id_Joueur ? eq.Id_Joueur2 : eq.Id_Joueur1);
-            // After the swap, jRest is always player 1 and the new partner is always player 2,
-            // whatever order the team had before.
-            eq.Id_Joueur1 = jRest.Id_Joueur;
-            eq.Id_Joueur2 = jPart.Id_Joueur;
+            // After the swap the lower id is player 1, as the team lists expect.
+            eq.Id_Joueur1 = Math.Min(jRest.Id_Joueur, jPart.Id_Joueur);
+            eq.Id_Joueur2 = Math.Max(jRest.Id_Joueur, jPart.Id_Joueur);
             if (rbMixte.Checked)
             {
                 oldeq.Partenaire_Mixte = 0;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -156,22 +157,32 @@ namespace RondeSuisse.Tests
             Outils.Ui(() =>
             {
                 mdiMain main = Scenario.Saisie();
+                J("H4").Insr_Mixte = "A";
+                // F3 stays in her mixed team with H3 and takes H4, whose id is lower than hers.
                 Outils.Repondre(() => Outils.Clic(main, "tsmi_ModifEquipe_Click"), f =>
                 {
                     Outils.Champ<RadioButton>(f, "rbMixte").Checked = true;
                     ListBox paires = Outils.Champ<ListBox>(f, "lbPairesDefinitives");
-                    paires.SelectedItem = paires.Items.Cast<Equipe>().Single(e => e.Id_Joueur1 == J("H1").Id_Joueur);
+                    paires.SelectedItem = paires.Items.Cast<Equipe>().Single(e => e.Id_Joueur2 == J("F3").Id_Joueur);
                     ComboBox restant = Outils.Champ<ComboBox>(f, "cmbJoueurs");
-                    restant.SelectedItem = J("H1");
+                    restant.SelectedItem = J("F3");
                     ListBox dispos = Outils.Champ<ListBox>(f, "lbPartenairesDispos");
-                    dispos.SelectedItem = J("F4");
+                    dispos.SelectedItem = J("H4");
                     Outils.Clic(f, "btnAffecteNlleEquipe_Click");
                 });
-                Equipe eq = T.Equipes_Tournoi.Single(e => e.Id_Joueur1 == J("H1").Id_Joueur && e.Id_Tableau == Scenario.Tableau("Mx").Id_Tableau);
-                Assert.Equal(J("F4").Id_Joueur, eq.Id_Joueur2);
-                Assert.Equal(J("F4").Id_Joueur, J("H1").Partenaire_Mixte);
-                Assert.Equal(J("H1").Id_Joueur, J("F4").Partenaire_Mixte);
-                Assert.Equal(0, J("F1").Partenaire_Mixte);
+                Equipe eq = T.Equipes_Tournoi.Single(e => e.Id_Joueur2 == J("F3").Id_Joueur && e.Id_Tableau == Scenario.Tableau("Mx").Id_Tableau);
+                Assert.Equal(J("H4").Id_Joueur, eq.Id_Joueur1);
+                Assert.Equal(J("H4").Id_Joueur, J("F3").Partenaire_Mixte);
+                Assert.Equal(J("F3").Id_Joueur, J("H4").Partenaire_Mixte);
+                Assert.Equal(0, J("H3").Partenaire_Mixte);
+                // The team is still listed when the screen is opened again.
+                List<Equipe> liste = null;
+                Outils.Repondre(() => Outils.Clic(main, "tsmi_ModifEquipe_Click"), f =>
+                {
+                    Outils.Champ<RadioButton>(f, "rbMixte").Checked = true;
+                    liste = Outils.Champ<ListBox>(f, "lbPairesDefinitives").Items.Cast<Equipe>().ToList();
+                });
+                Assert.Contains(eq, liste);
                 Scenario.Ferme(main);
             });
         }
