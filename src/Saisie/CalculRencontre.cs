@@ -189,6 +189,7 @@ namespace RondeSuisse.Saisie
             // Raised only after every proposal found a slot, so the next round reads the matches
             // just filled.
             tab.Tour_Jeu++;
+            tab.Etat = Tableau.Etat_Tableau.Commence;
 
             equipe_restante.Clear();
             matchs_Proposes.Clear();

@@ -60,6 +60,9 @@ namespace RondeSuisse.Tests
                 Assert.True(bye.Id_Equipe1 > 0);
                 Assert.Equal(Match.Etat_Match.Termine, bye.Etat);
                 Assert.Equal(1, Scenario.Tableau("SD").Tour_Jeu);
+                // Play has started: the venue screen no longer saves.
+                Saisie.Salle salle = Scenario.Ouvre<Saisie.Salle>(main, "tsmi_Salles_Click");
+                Assert.False(Outils.Champ<Button>(salle, "btnEnregistrer").Enabled);
                 Scenario.Ferme(main);
             });
         }
