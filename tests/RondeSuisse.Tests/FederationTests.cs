@@ -131,11 +131,12 @@ namespace RondeSuisse.Tests
                 });
                 Assert.Equal(new[] { "Importation réussie", "Importation réussie" }, Outils.Messages.Skip(1).Take(2));
                 Assert.Equal(new[] { "Ligue de Badminton de Provence", "Ligue de Badminton d'Ile-de-France" }, ligues);
-                Assert.Equal(new[] { "Plume et Badminton Marseille" }.Length, clubs.Length);
+                Assert.Equal(new[] { "Plume et Badminton Marseille" }, clubs);
                 Assert.Equal(new[] { "92" }, departements);
 
                 Assert.Equal(new[] { "LBPR" }, T.Ligues_Tournoi.Select(l => l.Sigle));
                 Club c = T.Clubs_Tournoi.Single();
+                Assert.Equal("Plume et Badminton Marseille", c.Libelle);
                 Assert.Equal("PBM", c.Sigle);
                 Assert.Equal("Marseille", c.Ville);
                 Assert.Equal(13, c.Departement);
