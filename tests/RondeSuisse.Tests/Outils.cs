@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -32,10 +33,21 @@ namespace RondeSuisse.Tests
             Exception erreur = null;
             using (ManualResetEvent fin = new ManualResetEvent(false))
             {
-                file.Add(() => { try { action(); } catch (Exception e) { erreur = e; } finally { fin.Set(); } });
+                file.Add(() => { try { Finalise(); action(); } catch (Exception e) { erreur = e; } finally { fin.Set(); } });
                 fin.WaitOne();
             }
             if (erreur != null) throw new Exception(erreur.Message, erreur);
+        }
+
+        /// <summary>
+        /// Runs the finalizers of the earlier tests' garbage while the UI thread waits: under Mono they
+        /// race with it in libgdiplus (fonts) and in Mono's null browser (a finalized preview shuts the
+        /// next one down). test.sh sizes the nursery so that a test runs without a collection.
+        /// </summary>
+        static void Finalise()
+        {
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
         }
 
         /// <summary>Messages shown by the modal windows closed while Repondre ran.</summary>
@@ -86,7 +98,7 @@ namespace RondeSuisse.Tests
                 m = t.GetMethods(BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly)
                     .FirstOrDefault(x => x.Name == methode && x.GetParameters().Length == args.Length);
             try { return m.Invoke(cible, args); }
-            catch (TargetInvocationException e) { throw e.InnerException; }
+            catch (TargetInvocationException e) { ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
         }
 
         public static void Clic(object cible, string methode)
