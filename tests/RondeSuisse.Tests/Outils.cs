@@ -55,7 +55,8 @@ namespace RondeSuisse.Tests
 
         /// <summary>
         /// Runs action; each modal window it opens is handed to traitement (if given) and then
-        /// closed with the answer taken in order from reponses (the last one repeats).
+        /// closed with the answer taken in order from reponses (the last one repeats). An exception
+        /// in traitement still closes the window, and is thrown once action returns.
         /// </summary>
         public static void Repondre(Action action, params DialogResult[] reponses)
         {
@@ -65,6 +66,7 @@ namespace RondeSuisse.Tests
         public static void Repondre(Action action, Action<Form> traitement, params DialogResult[] reponses)
         {
             int n = 0;
+            Exception erreur = null;
             HashSet<Form> vues = new HashSet<Form>();
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -79,7 +81,8 @@ namespace RondeSuisse.Tests
                     // Posted, not run in the tick, so that the windows it opens in turn are answered too.
                     f.BeginInvoke((Action)(() =>
                     {
-                        if (traitement != null && texte == null) traitement(f);
+                        try { if (traitement != null && texte == null) traitement(f); }
+                        catch (Exception e2) { erreur = erreur ?? e2; }
                         if (f.Visible) f.DialogResult = reponse;
                     }));
                 }
@@ -88,6 +91,7 @@ namespace RondeSuisse.Tests
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
+            if (erreur != null) ExceptionDispatchInfo.Capture(erreur).Throw();
         }
 
         /// <summary>Calls a private or public instance method, such as an event handler.</summary>
