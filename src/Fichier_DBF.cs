@@ -275,9 +275,10 @@ namespace RondeSuisse
 				dr[c2]="";
 				dr[c3]="";
 				dr[c4]="";
-				// A player whose club is not found gets an empty club code and department.
+				// A player whose club is not found gets an empty club code and department 0, as an
+				// absent player does: the DEP columns are decimal.
 				dr[Club]=c==null?"":c.Sigle;
-				dr[Dep]=c==null?"":c.Departement.ToString();
+				dr[Dep]=c==null?0m:c.Departement;
 				// The ranking written depends on the draw type: singles, mixed or doubles.
 				if(tableau.isSimple()){dr[Classement]=joueur.Insr_Simple;}
 				else

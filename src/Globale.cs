@@ -214,8 +214,8 @@ namespace RondeSuisse
 
         public static string ReadFile(string stFile)
         {
-            TextReader tr = new StreamReader(stFile);
-            return tr.ReadToEnd();
+            using (TextReader tr = new StreamReader(stFile))
+                return tr.ReadToEnd();
         }
         public static void WriteAppendFile(string stFile, string stChaine)
         {

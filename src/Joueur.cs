@@ -110,7 +110,8 @@ namespace RondeSuisse
 
         public string ToShortString()
         {
-            return Prenom[0] + "." + Nom;
+            // An empty first name, the constructor default, gives the last name alone.
+            return (Prenom.Length > 0 ? Prenom[0] + "." : "") + Nom;
         }
 
         public Joueur()

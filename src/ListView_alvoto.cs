@@ -172,9 +172,9 @@ namespace RondeSuisse
                 // on effectue une conversion de ce nombre en entier afin de les comparer correctement
                 if ((x is string) && IsWholeNumber((string)x) && (y is string) && IsWholeNumber((string)y))
                 {
-                    // Only digits reach here, so there is never a sign. Digit strings above
-                    // int.MaxValue make Convert.ToInt32 throw OverflowException.
-                    return (base.Compare(Convert.ToInt32(x), Convert.ToInt32(y)));
+                    // Only digits reach here, so there is never a sign. Decimal holds up to 28
+                    // digits, so long digit strings such as licence numbers compare as numbers.
+                    return (base.Compare(Convert.ToDecimal(x), Convert.ToDecimal(y)));
                 }
                 else
                 {

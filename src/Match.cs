@@ -342,10 +342,12 @@ namespace RondeSuisse {
         }
 
         public DateTime GetDatePrevue() {
-            // A match with no schedule has no planned date and returns the minimum date.
+            // A match with no schedule, or whose schedule is not found, has no planned date and
+            // returns the minimum date.
             if (Id_Echeancier == 0) return DateTime.MinValue;
 
             Echeancier e = Globale.TournoisEnCours.Recherche_Echeancier(Id_Echeancier);
+            if (e == null) return DateTime.MinValue;
 
             DateTime dt = e.GetDate_Echeancier();
             return new DateTime(dt.Year, dt.Month, dt.Day, Heure_Prevue, Minute_Prevue, 0);

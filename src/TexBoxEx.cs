@@ -99,8 +99,8 @@ namespace RondeSuisse
         { this.Text = iValeur.ToString(); }
 
         
-        public int RecuperationValeurDecimal()
-        { return Globale.ParseInt(this.Text); }
+        public decimal RecuperationValeurDecimal()
+        { return Globale.ParseDecimal(this.Text); }
 
         private void TextBoxDecimal_alvoto_Validating(object sender, CancelEventArgs e)
         {

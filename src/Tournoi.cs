@@ -315,12 +315,13 @@ namespace RondeSuisse {
 
         /// <summary>
         /// Rebuilds the import lists from clubs_rs.xml beside the application. Player imports are
-        /// cleared here too, but are not reloaded while bChargementXmlJoueur is already set.
+        /// cleared here too, so the next Chargement_Xml_Joueurs reads the department files again.
         /// </summary>
         public void Chargement_Xml_Clubs_Ligues() {
             Import_Ligues = new List<Ligues_Import>();
             Import_Clubs = new List<Clubs_Import>();
             Import_Joueurs = new List<Joueurs_Import>();
+            bChargementXmlJoueur = false;
             if (File.Exists(Application.StartupPath + "\\clubs_rs.xml")) {
                 try {
                     XElement xlistClubs = XElement.Load(Application.StartupPath + "\\clubs_rs.xml");
@@ -361,8 +362,8 @@ namespace RondeSuisse {
         }
 
         /// <summary>
-        /// The department files are read once per instance; later calls return at once even if
-        /// files were added since.
+        /// The department files are read once per instance, until Chargement_Xml_Clubs_Ligues
+        /// clears the player imports; calls in between return at once even if files were added.
         /// </summary>
         private bool bChargementXmlJoueur = false;
         public void Chargement_Xml_Joueurs() {

@@ -25,8 +25,9 @@ namespace RondeSuisse
 		{
 			String buffer = "";
 			// Parametres is the inside of the Param object, without braces. For example, function
-			// F with "\"A\":\"1\"" yields QueryJson={"Function":"F","Param":{"A":"1"}}.
-			String FFBAD = Properties.Settings.Default.Adresse_Service_Web + @"?AuthJson={""Login"":""" + Login + @""",""Password"":""" + PassWord + @"""}&QueryJson={""Function"":""" + stFonction + @""",""Param"":{" + Parametres + "}}";
+			// F with "\"A\":\"1\"" yields QueryJson={"Function":"F","Param":{"A":"1"}}. Both JSON
+			// texts are escaped for the query string, so '&', '+' or '#' in a value stays in it.
+			String FFBAD = Properties.Settings.Default.Adresse_Service_Web + "?AuthJson=" + Uri.EscapeDataString(@"{""Login"":""" + Echappement_JSON(Login) + @""",""Password"":""" + Echappement_JSON(PassWord) + @"""}") + "&QueryJson=" + Uri.EscapeDataString(@"{""Function"":""" + stFonction + @""",""Param"":{" + Parametres + "}}");
 
 			HttpWebRequest httpRequest = (HttpWebRequest)WebRequest.Create(FFBAD);
 
@@ -56,6 +57,14 @@ namespace RondeSuisse
 			}
 
 			return buffer;
+		}
+
+		/// <summary>
+		/// A value placed inside a JSON string: backslashes and double quotes are escaped.
+		/// </summary>
+		private static String Echappement_JSON(string pValeur)
+		{
+			return pValeur.Replace("\\", "\\\\").Replace("\"", "\\\"");
 		}
 
 		/// <summary>
@@ -100,7 +109,7 @@ namespace RondeSuisse
 		{
 			Service_Web_Info_Joueur pMonJoueur = new Service_Web_Info_Joueur();
 
-			string Reponse = Appel_Web_Service_FFBaD("ws_getrankingallbyarrayoflicencedate", "\"Param1\":[\"" + stNumLicence + "\"],\"Param2\":\"" + dt.ToString("yyyy-MM-dd") + "\"");
+			string Reponse = Appel_Web_Service_FFBaD("ws_getrankingallbyarrayoflicencedate", "\"Param1\":[\"" + Echappement_JSON(stNumLicence) + "\"],\"Param2\":\"" + dt.ToString("yyyy-MM-dd") + "\"");
 			if (Reponse == "")
 				return null;
 
@@ -119,7 +128,7 @@ namespace RondeSuisse
 
 			// Recupération des infirmations du Lique et du club
 			string INS_ID = Recuperation_JSON_Element(Reponse, "INS_ID");
-			string InfoInstance = Appel_Web_Service_FFBaD("ws_getinstancedetailbyinstance", "\"ID_Instance\":\"" + INS_ID + "\"");
+			string InfoInstance = Appel_Web_Service_FFBaD("ws_getinstancedetailbyinstance", "\"ID_Instance\":\"" + Echappement_JSON(INS_ID) + "\"");
 			if (InfoInstance == "")
 				return null;
 
@@ -137,7 +146,7 @@ namespace RondeSuisse
 
 			// La Ligue est un club, on s'en sert donc de l'ID de la ligue pour faire une nouvelle demande d'info
 			string INS_INS_ID_LIGUE = Recuperation_JSON_Element(InfoInstance, "INS_INS_ID_LIGUE");
-			string InfoLigue = Appel_Web_Service_FFBaD("ws_getinstancedetailbyinstance", "\"ID_Instance\":\"" + INS_INS_ID_LIGUE + "\"");
+			string InfoLigue = Appel_Web_Service_FFBaD("ws_getinstancedetailbyinstance", "\"ID_Instance\":\"" + Echappement_JSON(INS_INS_ID_LIGUE) + "\"");
 			if (InfoLigue == "")
 				return null;
 

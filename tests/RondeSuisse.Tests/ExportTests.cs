@@ -53,6 +53,9 @@ namespace RondeSuisse.Tests
             {
                 mdiMain main;
                 Scenario.Joue(out main);
+                // A winner whose club is not found gets an empty club and department 0.
+                Joueur sansClub = T.Recherche_Joueur(T.Recherche_Equipe(Scenario.Matchs(Scenario.Tableau("SH"), 1)[1].Id_Equipe1).Id_Joueur1);
+                sansClub.Id_Club = 99;
                 termines = T.Matchs.Where(m => m.Etat == Match.Etat_Match.Termine && m.Id_Equipe2 >= 0)
                     .OrderBy(m => m.Id_Tableau).ThenBy(m => m.Tour_Jeu).ThenBy(m => m.Numero_Match).ToList();
                 Outils.Repondre(() => Outils.Clic(main, "tsmi_Export_DBF_Click"), f => Outils.Fichier(f, fichier));
@@ -72,6 +75,9 @@ namespace RondeSuisse.Tests
                     Assert.Equal(DateTime.Today.ToString("yyMMdd"), lignes[i]["DATE"]);
                 }
                 Assert.Equal("59", lignes[0]["DEPG"]);
+                Dictionary<string, string> ligneSansClub = lignes.Single(l => l["NUG"] == sansClub.Num_Licence);
+                Assert.Equal("", ligneSansClub["CLUG"]);
+                Assert.Equal("0", ligneSansClub["DEPG"]);
                 Scenario.Ferme(main);
             });
             Assert.Equal(6, termines.Count);

@@ -82,6 +82,12 @@ namespace RondeSuisse.Tests
                 Assert.False(j.Sexe_Homme);
                 Scenario.Ferme(main);
             });
+            // A password with '#', '&', '+' or '"' does not cut the request.
+            Type service = typeof(mdiMain).Assembly.GetType("RondeSuisse.serviceweb");
+            object client = Activator.CreateInstance(service, true);
+            service.GetField("PassWord").SetValue(client, "mot#de&pa+sse\"");
+            Service_Web_Info_Joueur info = (Service_Web_Info_Joueur)service.GetMethod("Get_Information_Licence").Invoke(client, new object[] { "06512345", DateTime.Today });
+            Assert.Equal("LAMBERT", info.Joueur_Nom);
         }
 
         [Fact]
@@ -143,6 +149,9 @@ namespace RondeSuisse.Tests
                 Assert.Equal(T.Ligues_Tournoi[0].Id_Ligue, c.Ligue_Club);
                 Assert.Equal(2, T.Import_Joueurs.Count);
                 Assert.Equal(12.5m, T.Import_Joueurs.Single(j => j.Licence == "06512345").Moy_Simple);
+                // Opened again, the screen reads the department files again.
+                Outils.Repondre(() => Outils.Clic(main, "tsmi_Importation_Click"));
+                Assert.Equal(2, T.Import_Joueurs.Count);
                 Scenario.Ferme(main);
             });
             Assert.True(File.Exists(Path.Combine(dossier, "92.xml")));
