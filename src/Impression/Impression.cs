@@ -243,7 +243,7 @@ namespace RondeSuisse.Impression
 
                 Equipe equipe1 = Globale.TournoisEnCours.Recherche_Equipe(match.Id_Equipe1);
                 // A first team that cannot be found drops the whole match, including any waiting
-                // entry.
+                // entry; so does a second team that cannot be found.
                 if (equipe1 == null) continue;
                 // A negative second team id marks a team without an opponent this round. It is
                 // held back so all waiting teams print after the match rows.
@@ -252,6 +252,7 @@ namespace RondeSuisse.Impression
                 else
                 {
                     Equipe equipe2 = Globale.TournoisEnCours.Recherche_Equipe(match.Id_Equipe2);
+                    if (equipe2 == null) continue;
                     stLigne += "<TR>\n";
                     stLigne += "<TD class=cellcentre>" + match.Numero_Match.ToString() + "</TD>\n";
                     stLigne += "<TD class=vainqueur>" + (iGagnant == 1 ? equipe1.ToString() : equipe2.ToString()) + "</TD>\n";

@@ -137,8 +137,8 @@ namespace RondeSuisse.Saisie
 
         private void btnValiderTour_Click(object sender, EventArgs e)
         {
-            // pas de validation si il reste des équipes non sélectionnées 
-            if (lvJoueurs.Items.Count > 0 && lvAdversaires.Items.Count > 0)
+            // pas de validation si il reste des équipes non sélectionnées, même sans adversaire possible
+            if (lvJoueurs.Items.Count > 0)
             {
                 Globale.Alerte("Il reste des joueurs/équipes à valider avant de lancer les matchs");
                 return;

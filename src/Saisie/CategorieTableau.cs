@@ -145,6 +145,7 @@ namespace RondeSuisse.Saisie
             if (categorieTableauEnCours == null)
                 return true;
 
+            string stAncienLibelle = categorieTableauEnCours.Libelle;
             categorieTableauEnCours.Libelle = tbLibelle.Text;
             categorieTableauEnCours.LibellePoona = (CategorieCompositionEquipe.enumLibellePoona)Enum.Parse(typeof(CategorieCompositionEquipe.enumLibellePoona), cmbPoona.SelectedItem.ToString());
             //Bouton de Creation ou Modification
@@ -163,7 +164,16 @@ namespace RondeSuisse.Saisie
             //Modification
             else
             {
-                // The object was already changed in place above; only the list text has to follow.
+                // Draws and entries name their category by its label, so they take the new one.
+                foreach (Tableau t in Globale.TournoisEnCours.Tableaux.Where(s => s.Categorie == stAncienLibelle))
+                    t.Categorie = categorieTableauEnCours.Libelle;
+                foreach (RondeSuisse.Joueur j in Globale.TournoisEnCours.Joueurs_Tournoi)
+                {
+                    if (j.Insr_Simple == stAncienLibelle) j.Insr_Simple = categorieTableauEnCours.Libelle;
+                    if (j.Insr_Double == stAncienLibelle) j.Insr_Double = categorieTableauEnCours.Libelle;
+                    if (j.Insr_Mixte == stAncienLibelle) j.Insr_Mixte = categorieTableauEnCours.Libelle;
+                }
+                // The object was already changed in place above; the list text has to follow.
                 lvFiche.SelectedItems[0].Text = categorieTableauEnCours.Libelle;
             }
             #endregion

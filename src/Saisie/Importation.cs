@@ -271,7 +271,7 @@ namespace RondeSuisse.Saisie
         /// <returns>Statut téléchargement.</returns>
         private bool DownloadFile(string stFileURL, string stFileLocal)
         {
-            var wc = new WebClient();
+            using (var wc = new WebClient())
             try
             {
                 // Any failure (network, HTTP status, file access) is swallowed and reported only

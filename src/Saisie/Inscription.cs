@@ -321,6 +321,11 @@ namespace RondeSuisse.Saisie
 
             #region Inscription en Double
             RondeSuisse.Joueur joueur;
+            // The former partner lets go of this player first, so a changed or removed partner
+            // becomes free again.
+            joueur = Globale.TournoisEnCours.Recherche_Joueur(joueurEnCours.Partenaire_Double);
+            if (joueur != null && joueur.Partenaire_Double == joueurEnCours.Id_Joueur)
+                joueur.Partenaire_Double = 0;
             if (lbDouble.SelectedIndex != -1)
             {
                 // The pairing is written on both players, so the partner's own entry shows this
@@ -335,6 +340,9 @@ namespace RondeSuisse.Saisie
             #endregion
 
             #region Inscription en Mixte
+            joueur = Globale.TournoisEnCours.Recherche_Joueur(joueurEnCours.Partenaire_Mixte);
+            if (joueur != null && joueur.Partenaire_Mixte == joueurEnCours.Id_Joueur)
+                joueur.Partenaire_Mixte = 0;
             if (lbMixte.SelectedIndex != -1)
             {
                 joueurEnCours.Partenaire_Mixte = ((RondeSuisse.Joueur)lbMixte.SelectedItem).Id_Joueur;

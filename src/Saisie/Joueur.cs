@@ -491,6 +491,9 @@ namespace RondeSuisse.Saisie
             joueurEnCours.Cpp_Double = Globale.ParseDecimal(this.tbCPPDouble.Text);
             joueurEnCours.Cpp_Mixte = Globale.ParseDecimal(this.tbCPPMixte.Text);
             joueurEnCours.Observation = this.rtbObservation.Text;
+            // The fee is stored from the combo index, which is -1 when nothing is selected, before
+            // the list update below reloads the form from the player.
+            joueurEnCours.Tarif = this.cmbTarif.SelectedIndex;
 
 
             // Mise à jour affichage Liste
@@ -508,11 +511,6 @@ namespace RondeSuisse.Saisie
             else
                 lvFiche.SelectedItems[0].Text = joueurEnCours.Prenom + " " + joueurEnCours.Nom;
 
-            
-            // The fee is stored after the list is updated, from the combo index, which is -1 when
-            // nothing is selected.
-            joueurEnCours.Tarif = this.cmbTarif.SelectedIndex;
-            
             return true;
         }
 

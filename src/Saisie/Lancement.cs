@@ -958,8 +958,8 @@ namespace RondeSuisse.Saisie
             if (echeancier != null)
             {
                 System.DateTime dtdate = echeancier.GetDate_Echeancier();
-                // The end timestamp combines the schedule's day with the typed hour and minute.
-                // Values outside 0–23 or 0–59 make the DateTime constructor throw.
+                // The end timestamp combines the schedule's day with the typed hour and minute;
+                // btnEnregMatch_Click has refused values outside 0–23 and 0–59.
                 System.DateTime dtDateMatch = new System.DateTime(dtdate.Year, dtdate.Month, dtdate.Day, match.Heure_Fin, match.Minute_Fin, 0);
                 Equipe equipe = Globale.TournoisEnCours.Recherche_Equipe(match.Id_Equipe1);
                 if (equipe != null)
@@ -996,6 +996,14 @@ namespace RondeSuisse.Saisie
             if (match.Etat == Match.Etat_Match.NonCalcule)
             {
                 Globale.Alerte("Vous ne pouvez enregistrer un match qui n'a pas encore été calculé");
+                return;
+            }
+            // A score is saved with its end time, which must lie between 0h00 and 23h59; an
+            // invalid one is refused before the match is changed.
+            if (!ScoreVide() && (Globale.ParseInt(tbHeure.Text) < 0 || Globale.ParseInt(tbHeure.Text) > 23
+                || Globale.ParseInt(tbMinute.Text) < 0 || Globale.ParseInt(tbMinute.Text) > 59))
+            {
+                Globale.Alerte("Heure de fin du match non valide");
                 return;
             }
 
@@ -1079,9 +1087,9 @@ namespace RondeSuisse.Saisie
 
             tbTerrain.Text = match.Terrain;
 
-            // The start time is shown only when both hour and minute are non-zero, so a match
-            // started at exactly 14h00 or at 0h35 shows no start line.
-            string stlog = match.Heure_Debut != 0 && match.Minute_Debut != 0 ? "Début du match : " + match.Heure_Debut.ToString() + "h" + match.Minute_Debut.ToString() + "\n" : "";
+            // The start time is shown unless both hour and minute are zero, the value of a match
+            // not started.
+            string stlog = match.Heure_Debut != 0 || match.Minute_Debut != 0 ? "Début du match : " + match.Heure_Debut.ToString() + "h" + match.Minute_Debut.ToString() + "\n" : "";
             string stEtat = stlog + match.SetEtatMatch();
             // A match not yet calculated has no teams to show, so every field is reset and nothing
             // further is read from it.

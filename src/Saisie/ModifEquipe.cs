@@ -84,7 +84,8 @@ namespace RondeSuisse.Saisie
         /// </summary>
         void btnAffecteNlleEquipe_Click(object sender, EventArgs e)
         {
-            if (lbPairesDefinitives.SelectedItems.Count == 0)
+            // Nothing is done without a selected team and a selected new partner.
+            if (lbPairesDefinitives.SelectedItems.Count == 0 || lbPartenairesDispos.SelectedItems.Count == 0)
                 return;
 
             int index = lbPairesDefinitives.SelectedIndex;
@@ -200,7 +201,8 @@ namespace RondeSuisse.Saisie
                 }
             }
 
-            lbPartenairesDispos.SelectedIndex = index;
+            // An empty list of partners keeps no selection.
+            lbPartenairesDispos.SelectedIndex = lbPartenairesDispos.Items.Count > 0 ? index : -1;
         }
 
         /// <summary>

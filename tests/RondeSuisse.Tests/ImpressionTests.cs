@@ -74,6 +74,13 @@ namespace RondeSuisse.Tests
             Assert.Contains("Tour 1 SH A", page);
             Assert.Equal(2, page.Split(new[] { "CONTRE" }, StringSplitOptions.None).Length - 1);
             Assert.Contains("<TD class=vainqueur>", page);
+            // A match whose second team is no longer found is left out.
+            page = Page("matchs.htm", (m, f) =>
+            {
+                T.Equipes_Tournoi.Remove(T.Recherche_Equipe(Scenario.Matchs(Scenario.Tableau("SH"), 1)[0].Id_Equipe2));
+                Menu(m, "tsmi_Imp_Matchs_Tour", "SH A", "Tour 1");
+            });
+            Assert.Equal(1, page.Split(new[] { "CONTRE" }, StringSplitOptions.None).Length - 1);
         }
 
         [Fact]

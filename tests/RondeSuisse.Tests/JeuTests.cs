@@ -92,6 +92,20 @@ namespace RondeSuisse.Tests
                 Assert.True(wo.Eq1_WO);
                 Assert.Equal(T.Recherche_Equipe(wo.Id_Equipe2).ToString(), vainqueur.Text);
 
+                // An end time past 23h59 refuses the save and leaves the match as it was.
+                Match tard = Scenario.Matchs(Scenario.Tableau("DH"), 1)[0];
+                Scenario.Selectionne(f, tard);
+                foreach (int i in new[] { 0, 1 })
+                {
+                    Outils.Champ<TextBox_alvoto[]>(f, "tbSetsEq1")[i].Text = "21";
+                    Outils.Champ<TextBox_alvoto[]>(f, "tbSetsEq2")[i].Text = "10";
+                }
+                Outils.Champ<TextBox>(f, "tbHeure").Text = "25";
+                Outils.Repondre(() => Outils.Clic(f, "btnEnregMatch_Click"));
+                Assert.Equal("Heure de fin du match non valide", Outils.Messages.Single());
+                Assert.NotEqual(Match.Etat_Match.Termine, tard.Etat);
+                Assert.Empty(tard.Sets_Match);
+
                 Match ab = Scenario.Matchs(Scenario.Tableau("SD"), 1)[0];
                 Scenario.Score(f, ab, false, "21-10", "10-5 ab1");
                 string res = "";
@@ -139,6 +153,34 @@ namespace RondeSuisse.Tests
                 Scenario.ToursSuivants(f);
                 Assert.Equal(3, sh.Tour_Jeu);
                 Assert.Equal(2, sd.Tour_Jeu);
+                Scenario.Ferme(main);
+            });
+        }
+
+        [Fact]
+        public void Un_tour_ne_se_valide_pas_tant_qu_une_equipe_reste_sans_adversaire()
+        {
+            Outils.Ui(() =>
+            {
+                mdiMain main;
+                Saisie.Lancement f = Scenario.Joue(out main);
+                Tableau sd = Scenario.Tableau("SD");
+                Equipe exempte = T.Recherche_Equipe(Byes(sd)[0].Id_Equipe1);
+                int adversaires = -1;
+                // The team that had the bye takes the bye again: the two others have already met.
+                Outils.Repondre(() => Outils.Clic(f, "btnValiderEtCalcul_Click"), calcul =>
+                {
+                    Outils.Champ<ListView>(calcul, "lvTableau").Items.Cast<ListViewItem>().Single(i => i.Tag == sd).Selected = true;
+                    Outils.Champ<ListView>(calcul, "lvJoueurs").Items.Cast<ListViewItem>().Single(i => i.Tag == exempte).Selected = true;
+                    Outils.Champ<ListView>(calcul, "lvAdversaires").Items.Cast<ListViewItem>().Single(i => i.Tag == null).Selected = true;
+                    Outils.Clic(calcul, "btnValiderMatch_Click");
+                    adversaires = Outils.Champ<ListView>(calcul, "lvAdversaires").Items.Count;
+                    Outils.Clic(calcul, "btnValiderTour_Click");
+                    calcul.Close();
+                });
+                Assert.Equal(0, adversaires);
+                Assert.Contains("Il reste des joueurs/équipes à valider avant de lancer les matchs", Outils.Messages);
+                Assert.Equal(1, sd.Tour_Jeu);
                 Scenario.Ferme(main);
             });
         }

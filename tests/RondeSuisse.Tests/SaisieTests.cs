@@ -42,6 +42,27 @@ namespace RondeSuisse.Tests
         }
 
         [Fact]
+        public void Renommer_une_categorie_renomme_ses_tableaux_et_inscriptions()
+        {
+            Outils.Ui(() =>
+            {
+                mdiMain main = Scenario.Saisie();
+                Saisie.CategorieTableau f = Scenario.Ouvre<Saisie.CategorieTableau>(main, "tsmi_Tableaux_Click");
+                f.lvFiche.Items.Cast<ListViewItem>().Single(i => i.Text == "A").Selected = true;
+                Outils.Champ<TextBox>(f, "tbLibelle").Text = "Open";
+                Scenario.Enregistre(f);
+                Assert.Equal(5, T.Tableaux.Count(t => t.Categorie == "Open"));
+                Assert.Equal("Open", J("H1").Insr_Simple);
+                Assert.Equal("Open", J("F4").Insr_Mixte);
+                // The draws still protect the category from deletion.
+                Outils.Repondre(() => Outils.Clic(f, "btnSupprimer_Click"), DialogResult.Yes);
+                Assert.Contains("Suppression impossible.\nIl reste des tableaux dans cette catégories", Outils.Messages);
+                Assert.Contains(T.Categories, c => c.Libelle == "Open");
+                Scenario.Ferme(main);
+            });
+        }
+
+        [Fact]
         public void Ligues_et_clubs_sont_enregistres_et_un_club_incomplet_est_refuse()
         {
             Outils.Ui(() =>
@@ -78,6 +99,7 @@ namespace RondeSuisse.Tests
                 Assert.Equal("06500005", J("F1").Num_Licence);
                 Assert.Equal(T.Clubs_Tournoi[1].Id_Club, J("H1").Id_Club);
                 Assert.Equal("D9", J("H1").Class_Simple);
+                Assert.Equal(1, J("F1").Tarif);
                 Scenario.Ferme(main);
             });
         }
@@ -97,6 +119,13 @@ namespace RondeSuisse.Tests
                 Assert.Equal(J("H3").Id_Joueur, J("F3").Partenaire_Mixte);
                 Assert.Equal("A", J("F4").Insr_Mixte);
                 Assert.Equal(0, J("F4").Partenaire_Mixte);
+                // H1 leaves H2 as doubles partner: H2 is free again.
+                Saisie.Inscription f = Scenario.Ouvre<Saisie.Inscription>(main, "tsmi_Inscriptions_Click");
+                f.lvFiche.Items.Cast<ListViewItem>().Single(i => i.Tag == J("H1")).Selected = true;
+                Outils.Champ<ListBox>(f, "lbDouble").SelectedIndex = -1;
+                Scenario.Enregistre(f);
+                Assert.Equal(0, J("H1").Partenaire_Double);
+                Assert.Equal(0, J("H2").Partenaire_Double);
                 Scenario.Ferme(main);
             });
         }
@@ -183,6 +212,19 @@ namespace RondeSuisse.Tests
                     liste = Outils.Champ<ListBox>(f, "lbPairesDefinitives").Items.Cast<Equipe>().ToList();
                 });
                 Assert.Contains(eq, liste);
+                // With no partner to offer, the button changes nothing.
+                J("H2").Insr_Double = "B";
+                Equipe dh = T.Equipes_Tournoi.Single(e => e.Id_Joueur1 == J("H1").Id_Joueur && e.Id_Joueur2 == J("H2").Id_Joueur);
+                int partenaires = -1;
+                Outils.Repondre(() => Outils.Clic(main, "tsmi_ModifEquipe_Click"), f =>
+                {
+                    ListBox paires = Outils.Champ<ListBox>(f, "lbPairesDefinitives");
+                    paires.SelectedItem = dh;
+                    partenaires = Outils.Champ<ListBox>(f, "lbPartenairesDispos").Items.Count;
+                    Outils.Clic(f, "btnAffecteNlleEquipe_Click");
+                });
+                Assert.Equal(0, partenaires);
+                Assert.Equal(J("H2").Id_Joueur, dh.Id_Joueur2);
                 Scenario.Ferme(main);
             });
         }

@@ -110,6 +110,7 @@ namespace RondeSuisse.Tests
                 Texte(f, "tbNumLicence", "0650000" + i);
                 Outils.Champ<RadioButton>(f, homme ? "rbMasculin" : "rbFeminin").Checked = true;
                 Outils.Champ<ListBox>(f, "lbClub").SelectedIndex = i % 2;
+                Outils.Champ<ComboBox>(f, "cmbTarif").SelectedIndex = homme ? 0 : 1;
                 Enregistre(f);
             }
             f.Close();
