@@ -732,11 +732,14 @@ namespace RondeSuisse
                 if (j.Insr_Double.Length > 0 && j.Partenaire_Double != 0)
                 {
                     Joueur jPart = Globale.TournoisEnCours.Recherche_Joueur(j.Partenaire_Double);
-                    if (jPart.Partenaire_Double != j.Id_Joueur)
+                    // A partner who is no longer in the tournament is reported as no partner.
+                    if (jPart == null)
+                        erreur += "Sans Part : " + j.ToString() + ".<br/>\n ";
+                    else if (jPart.Partenaire_Double != j.Id_Joueur)
                     {
                         erreur += "Part. Absent : " + j.ToString() + " avec " + jPart.ToString() + " mais pas l'inverse.<br/>\n ";
                     }
-                    if (jPart.Insr_Double != j.Insr_Double)
+                    if (jPart != null && jPart.Insr_Double != j.Insr_Double)
                     {
                         erreur += "Tableau different : " + j.ToString() + " (" + j.Insr_Double + ") inscrit avec " + jPart.ToString() + " (" + jPart.Insr_Double + ") mais pas dans le même tableau.<br/>\n ";
                     }
@@ -745,11 +748,13 @@ namespace RondeSuisse
                 if (j.Insr_Mixte.Length > 0 && j.Partenaire_Mixte != 0)
                 {
                     Joueur jPart = Globale.TournoisEnCours.Recherche_Joueur(j.Partenaire_Mixte);
-                    if (jPart.Partenaire_Mixte != j.Id_Joueur)
+                    if (jPart == null)
+                        erreur += "Sans Part : " + j.ToString() + ".<br/>\n ";
+                    else if (jPart.Partenaire_Mixte != j.Id_Joueur)
                     {
                         erreur += "Part. Absent : " + j.ToString() + " avec " + jPart.ToString() + " mais pas l'inverse.<br/>\n ";
                     }
-                    if (jPart.Insr_Mixte != j.Insr_Mixte)
+                    if (jPart != null && jPart.Insr_Mixte != j.Insr_Mixte)
                     {
                         erreur += "Tableau different : " + j.ToString() + " (" + j.Insr_Mixte + ") inscrit avec " + jPart.ToString() + " (" + jPart.Insr_Mixte + ") mais pas dans le même tableau.<br/>\n ";
                     }
@@ -839,6 +844,8 @@ namespace RondeSuisse
                     else
                     {
                         Joueur jP = Globale.TournoisEnCours.Recherche_Joueur(eq.Id_Joueur1 == j.Id_Joueur ? eq.Id_Joueur2 : eq.Id_Joueur1);
+                        // A team whose other player no longer exists keeps its current draw.
+                        if (jP == null) continue;
                         // Two players of the same sex make a DH or DD pair. Otherwise the pair is
                         // mixed and is placed using the mixed registration.
                         if (j.Sexe_Homme == jP.Sexe_Homme)
@@ -1015,8 +1022,9 @@ namespace RondeSuisse
 
         /// <summary>
         /// Asks to save first when bConfirmation is true. Cancel aborts, and a failed save aborts
-        /// with an alert. Cancelling the file dialog replaces the current tournament with an empty
-        /// one, with no file name, so the next save asks for one.
+        /// with an alert. Cancelling the file dialog, or choosing a file that cannot be loaded,
+        /// replaces the current tournament with an empty one, with no file name, so the next save
+        /// asks for one.
         /// </summary>
         private void Chargement_Tournoi(bool bConfirmation)
         {
@@ -1039,14 +1047,25 @@ namespace RondeSuisse
             }
 
 
-            Data_Tournoi.FileName = f.FileName;
-            string sDataSerialise = File.ReadAllText(Data_Tournoi.FileName);
-            XmlDocument xml = new XmlDocument();
-            // With no resolver, external DTDs and entities named in the loaded file are not
-            // fetched.
-            xml.XmlResolver = null;
-            xml.LoadXml(sDataSerialise);
-            Globale.TournoisEnCours = Globale.Deserialize_Tournoi(xml.InnerXml);
+            Tournoi tournoi = null;
+            try
+            {
+                string sDataSerialise = File.ReadAllText(f.FileName);
+                XmlDocument xml = new XmlDocument();
+                // With no resolver, external DTDs and entities named in the loaded file are not
+                // fetched.
+                xml.XmlResolver = null;
+                xml.LoadXml(sDataSerialise);
+                tournoi = Globale.Deserialize_Tournoi(xml.InnerXml);
+            }
+            catch (Exception)
+            {
+                Globale.Alerte("Erreur de chargement du fichier");
+            }
+            // A file that cannot be read or loaded leaves an empty tournament with no file name,
+            // as a cancelled choice does.
+            Data_Tournoi.FileName = tournoi == null ? "" : f.FileName;
+            Globale.TournoisEnCours = tournoi ?? new Tournoi();
         }
 
         private void tsmi_Nouveau_Click(object sender, EventArgs e)
@@ -1400,10 +1419,10 @@ namespace RondeSuisse
                         dta.EVENTS.Add(ev);
                     }
 
-                    // Round id = number of draws + (round - 1) × draw id. For example, with 5
-                    // draws, round 3 of draw 2 gives 5 + 2×2 = 9. Round 1 gives the number of
-                    // draws for every draw. Rounds are looked up only within their own event.
-                    int IdTourJeu = Globale.TournoisEnCours.Tableaux.Count+(m.Tour_Jeu-1)*m.Id_Tableau;
+                    // Round id = (round - 1) × highest draw id + draw id. For example, with draw
+                    // ids up to 5, round 3 of draw 2 gives 2×5 + 2 = 12, so each draw and round
+                    // has its own id. Rounds are looked up only within their own event.
+                    int IdTourJeu = Globale.TournoisEnCours.Tableaux.Max(t => t.Id_Tableau)*(m.Tour_Jeu-1)+m.Id_Tableau;
 
                     DataMetierBadminton_Resultat_XML_EVENT_ROUND rd =
                         ev.ROUNDS.FirstOrDefault<DataMetierBadminton_Resultat_XML_EVENT_ROUND>(p => p.IDROUND == IdTourJeu);
@@ -1427,9 +1446,9 @@ namespace RondeSuisse
                     rd.MATCHS.Add(mx);
 
                     string resultat = string.Empty;
-                    // The winner is computed with 2 as the number of winning sets. The value
+                    // The winner is computed with the tournament's number of winning sets. The value
                     // returned is 1 or 2 for the winning side.
-                    int eqGagne = m.EquipeGagnante(2, ref resultat);
+                    int eqGagne = m.EquipeGagnante(Globale.TournoisEnCours.Nb_Sets_Gagnants, ref resultat);
 
                     DataMetierBadminton_Resultat_XML_EVENT_ROUND_MATCH_PAIR pr1 = new DataMetierBadminton_Resultat_XML_EVENT_ROUND_MATCH_PAIR();
                     // RETIRED follows the walkover flag of this side.

@@ -113,6 +113,10 @@ namespace RondeSuisse.Tests
             Assert.Equal("1", (string)paires[0].Attribute("WINNER"));
             // Six played matches and the two byes (won 21-0 21-0) of the odd draws.
             Assert.Equal(8, resultats.Descendants("MATCH").Count());
+            // Each draw's first round has its own id.
+            List<string> tours = resultats.Descendants("ROUND").Select(r => (string)r.Attribute("IDROUND")).ToList();
+            Assert.Equal(5, tours.Distinct().Count());
+            Assert.Equal(5, tours.Count);
         }
 
         [Fact]

@@ -167,13 +167,22 @@ namespace RondeSuisse.Tests
         }
 
         [Fact]
-        public void Annuler_le_chargement_donne_un_tournoi_vide_sans_nom_de_fichier()
+        public void Un_chargement_annule_ou_impossible_donne_un_tournoi_vide_sans_nom_de_fichier()
         {
             Outils.Ui(() =>
             {
                 mdiMain main = Scenario.Saisie();
                 Data_Tournoi.FileName = Path.Combine(Path.GetTempPath(), "ouvert.alvoto");
                 Outils.Repondre(() => Outils.Clic(main, "tsmi_Charger_Click"), DialogResult.No, DialogResult.Cancel);
+                Assert.Empty(T.Joueurs_Tournoi);
+                Assert.Equal("", Data_Tournoi.FileName);
+
+                // A file that cannot be loaded gives the same, after an alert.
+                string abime = Path.Combine(Path.GetTempPath(), "abime.alvoto");
+                File.WriteAllText(abime, "<Tournoi");
+                Data_Tournoi.FileName = Path.Combine(Path.GetTempPath(), "ouvert.alvoto");
+                Outils.Repondre(() => Outils.Clic(main, "tsmi_Charger_Click"), f => Outils.Fichier(f, abime), DialogResult.No, DialogResult.OK);
+                Assert.Contains("Erreur de chargement du fichier", Outils.Messages);
                 Assert.Empty(T.Joueurs_Tournoi);
                 Assert.Equal("", Data_Tournoi.FileName);
                 Scenario.Ferme(main);
@@ -236,10 +245,14 @@ namespace RondeSuisse.Tests
             {
                 mdiMain main = Scenario.Saisie();
                 J("F3").Insr_Simple = "B";
+                // A team whose other player is gone keeps its draw.
+                Equipe mixte = T.Equipes_Tournoi.Single(e => e.Id_Joueur2 == J("F2").Id_Joueur && e.Id_Tableau == Scenario.Tableau("Mx").Id_Tableau);
+                T.Joueurs_Tournoi.Remove(J("H2"));
                 Outils.Repondre(() => Outils.Clic(main, "tsmi_ReValidationEquipes_Click"));
                 Assert.Equal("Réévaluation terminée !", Outils.Messages.Single());
                 Equipe eq = T.Recherche_Equipe(J("F3").Id_Joueur, 0);
                 Assert.Equal(Scenario.Tableau("SD", "B").Id_Tableau, eq.Id_Tableau);
+                Assert.Equal(Scenario.Tableau("Mx").Id_Tableau, mixte.Id_Tableau);
                 Scenario.Ferme(main);
             });
         }
@@ -267,6 +280,12 @@ namespace RondeSuisse.Tests
                 Assert.Contains("F1 (D9) (Double : B) ne joue pas dans le bon tableau", page);
                 Assert.Contains("Tableau different : Lea F2", page);
                 Assert.DoesNotContain("Aucun Conflit", page);
+
+                // A partner who is no longer in the tournament is reported as no partner.
+                T.Joueurs_Tournoi.Remove(J("H2"));
+                page = Conflits(main);
+                Assert.Contains("Sans Part : Paul H1", page);
+                Assert.Contains("Sans Part : Lea F2", page);
                 Scenario.Ferme(main);
             });
         }
