@@ -11,9 +11,9 @@ namespace RondeSuisse
     {
         public ListBox_alvoto()
         {
-            this.SelectedIndexChanged += new System.EventHandler(this.ListViewId_alvoto_SelectedIndexChanged);
+            this.SelectedIndexChanged += new System.EventHandler(this.ListBox_alvoto_SelectedIndexChanged);
         }
-        void ListViewId_alvoto_SelectedIndexChanged(object sender, System.EventArgs e)
+        void ListBox_alvoto_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             ListeBinding pListeBinding = Globale.Parent_ListeBinding(this);
             if (pListeBinding != null)

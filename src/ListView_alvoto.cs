@@ -124,22 +124,22 @@ namespace RondeSuisse
             }
             public int Compare(object x, object y)
             {
-                int nget_Ximage, nget_Yimage;
+                int iImageX, iImageY;
                 ListViewItem listviewX, listviewY;
 
                 listviewX = (ListViewItem)x;
-                nget_Ximage = listviewX.ImageIndex;
+                iImageX = listviewX.ImageIndex;
 
                 listviewY = (ListViewItem)y;
-                nget_Yimage = listviewY.ImageIndex;
+                iImageY = listviewY.ImageIndex;
 
                 // Image index decides first, so an item without an image (-1) sorts before any
                 // item with one.
-                if (nget_Ximage < nget_Yimage)
+                if (iImageX < iImageY)
                 {
                     return -1;
                 }
-                else if (nget_Ximage == nget_Yimage)
+                else if (iImageX == iImageY)
                 {
                     // Compare the two items
                     return ObjectCompare.Compare(listviewX.Text, listviewY.Text);

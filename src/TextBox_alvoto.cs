@@ -12,12 +12,12 @@ namespace RondeSuisse
     /// </summary>
     public class TextBox_alvoto : TextBox, IObligatoire
     {
-        bool lv;
+        bool bObligatoire;
         #region IObligatoire Membres
         public bool Obligatoire
         {
-            get { return lv; }
-            set { lv = value; }
+            get { return bObligatoire; }
+            set { bObligatoire = value; }
         }
         #endregion
 
@@ -157,8 +157,8 @@ namespace RondeSuisse
 
         public TextBoxDate_alvoto()
         {
-            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBoxDate_pm_KeyDown);
-            this.Validating += new System.ComponentModel.CancelEventHandler(this.TextBoxDate_pm_Validating);
+            this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBoxDate_alvoto_KeyDown);
+            this.Validating += new System.ComponentModel.CancelEventHandler(this.TextBoxDate_alvoto_Validating);
 
             // Raz des flag
             TextChangedEnCours = false;
@@ -194,7 +194,7 @@ namespace RondeSuisse
         /// accepted value and the focus is kept. Unchanged text skips parsing, and emptying the box
         /// is accepted without updating stOldTextDate.
         /// </summary>
-        private void TextBoxDate_pm_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+        private void TextBoxDate_alvoto_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
             if (true != this.DesignMode)
             {
@@ -219,7 +219,7 @@ namespace RondeSuisse
         /// <summary>
         /// F3 fills in today's date.
         /// </summary>
-        private void TextBoxDate_pm_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
+        private void TextBoxDate_alvoto_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
         {
             if (e.KeyCode == Keys.F3)
                 TransformText(System.DateTime.Now.ToShortDateString());
