@@ -88,7 +88,6 @@ namespace RondeSuisse
             // match.
             m.Numero_Match = GetNumeroMatchs() + 1;
 
-            DateTime dateEcheancier = GetDate_Echeancier();
             m.Heure_Prevue = (iMinutes / 60) % 24;
             m.Minute_Prevue = iMinutes % 60;
 
@@ -115,7 +114,6 @@ namespace RondeSuisse
             m.Id_Echeancier = Id_Echeancier;
             m.Numero_Match = GetNumeroMatchs() + 1;
 
-            DateTime dateEcheancier = GetDate_Echeancier();
             m.Heure_Prevue = (iMinutes / 60) % 24;
             m.Minute_Prevue = iMinutes % 60;
 

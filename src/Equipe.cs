@@ -165,7 +165,6 @@ namespace RondeSuisse
         {
             int iDiffSet = 0;
             int iDiffPoint = 0;
-            int iDiffMatch = 0;
             foreach (Set set in match.Sets_Match)
             {
                 Int32 surset = set.Eq1_Points - set.Eq2_Points;

@@ -91,9 +91,6 @@ namespace RondeSuisse
                 XmlTextWriter xmltxtwriter = new XmlTextWriter(memStream, encoding);
 
                 xmlstream.Serialize(xmltxtwriter, ptournois);
-                // The bytes are read back from the writer's underlying stream after serialization,
-                // so the returned text is the complete XML document encoded in UTF-8.
-                memStream = (MemoryStream)xmltxtwriter.BaseStream;
 
                 return encoding.GetString(memStream.ToArray());
             }
@@ -117,7 +114,6 @@ namespace RondeSuisse
                 UTF8Encoding encoding = new UTF8Encoding();
                 XmlSerializer xs = new XmlSerializer(typeof(Tournoi));
                 MemoryStream memStream = new MemoryStream(encoding.GetBytes(pXml));
-                XmlTextWriter xmltxtwriter = new XmlTextWriter(memStream, encoding);
                 XmlReaderSettings settings = new XmlReaderSettings();
                 // DTDs are prohibited and external resolution is disabled, so loading reads only
                 // the XML text that is passed in.

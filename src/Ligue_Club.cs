@@ -211,8 +211,7 @@ namespace RondeSuisse
         /// </summary>
         public string GetResponsableHTML()
         {
-            string r = "";
-            r = Responsable;
+            string r = Responsable;
             // The address and the country are tested after Trim, so whitespace-only values are
             // left out.
             if (Resp_Adresse.Trim().Length > 0) r = r + "<BR/>" + Resp_Adresse;

@@ -70,7 +70,7 @@ namespace RondeSuisse
                 {
                     try
                     {
-                        int i = int.Parse(this.Text);
+                        int.Parse(this.Text);
                     }
                     catch (FormatException)
                     {
@@ -138,7 +138,7 @@ namespace RondeSuisse
 
             try
             {
-                System.DateTime d = DateTime.Parse(this.Text);
+                DateTime.Parse(this.Text);
                 return true;
             }
             catch
@@ -250,7 +250,7 @@ namespace RondeSuisse
 
 			try
 			{				
-				System.DateTime d = DateTime.Parse(this.Text);
+				DateTime.Parse(this.Text);
 				return true;
 			}
 			catch

@@ -393,8 +393,7 @@ namespace RondeSuisse.Export
             NB_MATCHS = 0;
             foreach (DataMetierBadminton_Resultat_XML_EVENT_ROUND rND in ROUNDS)
             {
-                DataMetierBadminton_Resultat_XML_EVENT_ROUND rND_TMP = rND;
-                foreach(DataMetierBadminton_Resultat_XML_EVENT_ROUND_MATCH MATCH in rND_TMP.MATCHS)
+                foreach(DataMetierBadminton_Resultat_XML_EVENT_ROUND_MATCH MATCH in rND.MATCHS)
                     NB_MATCHS++;
             }
 
@@ -411,8 +410,7 @@ namespace RondeSuisse.Export
 
             foreach(DataMetierBadminton_Resultat_XML_EVENT_ROUND rnd in ROUNDS)
             {
-                DataMetierBadminton_Resultat_XML_EVENT_ROUND rnd_tmp = rnd;
-                e.Add(rnd_tmp.Get_XML());
+                e.Add(rnd.Get_XML());
             }
             // The match count is written twice, as an attribute and again as a last child element
             // placed after the rounds.
