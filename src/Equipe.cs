@@ -111,13 +111,13 @@ namespace RondeSuisse
             // attempted.
             if (Id_Equipe < 0) return "Equipe Fictive";
 
-            Joueur juel0 = Globale.TournoisEnCours.Recherche_Joueur(Id_Joueur1);
+            Joueur j1 = Globale.TournoisEnCours.Recherche_Joueur(Id_Joueur1);
 
             // A second player id of 0 means a singles team.
-            if (Id_Joueur2 == 0) return juel0.ToClubString();
+            if (Id_Joueur2 == 0) return j1.ToClubString();
 
-            Joueur juel1 = Globale.TournoisEnCours.Recherche_Joueur(Id_Joueur2);
-            return juel0.ToClubString() + " - " + juel1.ToClubString();
+            Joueur j2 = Globale.TournoisEnCours.Recherche_Joueur(Id_Joueur2);
+            return j1.ToClubString() + " - " + j2.ToClubString();
         }
 
         // Affiche l'équipe :
@@ -125,21 +125,21 @@ namespace RondeSuisse
         {
             if (Id_Equipe < 0) return "Equipe Fictive " + GetClassement();
 
-            Joueur juel0 = Globale.TournoisEnCours.Recherche_Joueur(Id_Joueur1);
-            if (Id_Joueur2 == 0) return juel0.ToShortString() + GetClub(juel0.Id_Club) + GetClassement();
+            Joueur j1 = Globale.TournoisEnCours.Recherche_Joueur(Id_Joueur1);
+            if (Id_Joueur2 == 0) return j1.ToShortString() + GetClub(j1.Id_Club) + GetClassement();
 
-            Joueur juel1 = Globale.TournoisEnCours.Recherche_Joueur(Id_Joueur2);
-            return juel0.ToShortString() + GetClub(juel0.Id_Club) + " - " + juel1.ToShortString() + GetClub(juel1.Id_Club) + GetClassement();
+            Joueur j2 = Globale.TournoisEnCours.Recherche_Joueur(Id_Joueur2);
+            return j1.ToShortString() + GetClub(j1.Id_Club) + " - " + j2.ToShortString() + GetClub(j2.Id_Club) + GetClassement();
         }
         public String ToStringAvecCPP()
         {
             if (Id_Equipe < 0) return "Equipe Fictive " + GetClassement();
 
-            Joueur juel0 = Globale.TournoisEnCours.Recherche_Joueur(Id_Joueur1);
-            if (Id_Joueur2 == 0) return juel0.ToShortString() + GetClub(juel0.Id_Club) + GetClassement() + GetCPP();
+            Joueur j1 = Globale.TournoisEnCours.Recherche_Joueur(Id_Joueur1);
+            if (Id_Joueur2 == 0) return j1.ToShortString() + GetClub(j1.Id_Club) + GetClassement() + GetCPP();
 
-            Joueur juel1 = Globale.TournoisEnCours.Recherche_Joueur(Id_Joueur2);
-            return juel0.ToShortString() + GetClub(juel0.Id_Club) + " - " + juel1.ToShortString() + GetClub(juel1.Id_Club) + GetClassement() + GetCPP();
+            Joueur j2 = Globale.TournoisEnCours.Recherche_Joueur(Id_Joueur2);
+            return j1.ToShortString() + GetClub(j1.Id_Club) + " - " + j2.ToShortString() + GetClub(j2.Id_Club) + GetClassement() + GetCPP();
         }
 
         public Equipe()
@@ -167,8 +167,8 @@ namespace RondeSuisse
             int iDiffPoint = 0;
             foreach (Set set in match.Sets_Match)
             {
-                Int32 surset = set.Eq1_Points - set.Eq2_Points;
-                iDiffPoint += surset;
+                Int32 iDiffPointSet = set.Eq1_Points - set.Eq2_Points;
+                iDiffPoint += iDiffPointSet;
                 if (set.Eq1_Abandon) // La première équipe abandonne : elle perd le set.
                 {
                     iDiffSet += (bPremiereEquipe) ? -1 : 1;
@@ -177,7 +177,7 @@ namespace RondeSuisse
                 {
                     iDiffSet += (bPremiereEquipe) ? 1 : -1;
                 }
-                else iDiffSet += ((bPremiereEquipe) ? 1 : -1) * ((surset > 0) ? 1 : -1);
+                else iDiffSet += ((bPremiereEquipe) ? 1 : -1) * ((iDiffPointSet > 0) ? 1 : -1);
             }
             Resultat_Match res = new Resultat_Match();
             // A walkover overrides the sets: the team that did not show gets 0 and the opponent

@@ -391,9 +391,9 @@ namespace RondeSuisse {
                     XElement xlistJoueurs = XElement.Load(Application.StartupPath + "\\" + stdep + ".xml");
                     foreach (XElement xJoueur in xlistJoueurs.Elements()) {
                         string Licence = xJoueur.Elements("lic").First().Value;
-                        string ClassempsSimple = xJoueur.Elements("cs").First().Value;
-                        string ClassempsDouble = xJoueur.Elements("cd").First().Value;
-                        string ClassempsMixte = xJoueur.Elements("cm").First().Value;
+                        string ClassementSimple = xJoueur.Elements("cs").First().Value;
+                        string ClassementDouble = xJoueur.Elements("cd").First().Value;
+                        string ClassementMixte = xJoueur.Elements("cm").First().Value;
                         string MoyenneSimple = xJoueur.Elements("ms").First().Value;
                         string MoyenneDouble = xJoueur.Elements("md").First().Value;
                         string MoyenneMixte = xJoueur.Elements("mm").First().Value;
@@ -406,7 +406,7 @@ namespace RondeSuisse {
                         decimal.TryParse(MoyenneSimple.Replace(".", Decimal_Separator), out dMoyenneSimple);
                         decimal.TryParse(MoyenneDouble.Replace(".", Decimal_Separator), out dMoyenneDouble);
                         decimal.TryParse(MoyenneMixte.Replace(".", Decimal_Separator), out dMoyenneMixte);
-                        Globale.TournoisEnCours.Import_Joueurs.Add(new Joueurs_Import { Licence = Licence, Class_Simple = ClassempsSimple, Class_Double = ClassempsDouble, Class_Mixte = ClassempsMixte, Moy_Simple = dMoyenneSimple, Moy_Double = dMoyenneDouble, Moy_Mixte = dMoyenneMixte });
+                        Globale.TournoisEnCours.Import_Joueurs.Add(new Joueurs_Import { Licence = Licence, Class_Simple = ClassementSimple, Class_Double = ClassementDouble, Class_Mixte = ClassementMixte, Moy_Simple = dMoyenneSimple, Moy_Double = dMoyenneDouble, Moy_Mixte = dMoyenneMixte });
                     }
                 } catch (Exception) {
                     Globale.Alerte("Une erreur lors de la lecture s'est produite.\"Votre fichier département " + stdep + " n'est peut être pas syntaxiquement correct");
