@@ -111,7 +111,7 @@ namespace RondeSuisse
             return retour;
         }
 
-        // GetResultat : Retourne le résultat associé au set.
+        // GetResultatDBF : Retourne le résultat associé au set.
         public String GetResultatDBF(Boolean bPremiereEquipe)
         {
             // Same ordering as GetResultat, but without saying which team withdrew.
