@@ -25,13 +25,13 @@ namespace RondeSuisse.Formulaires
         protected bool LoadTermine = false;                     // Le load est-il terminé ?
 
         /// <summary>
-        /// When true, the New button stays hidden in every state, despite its name.
+        /// When true, the New button stays hidden in every state.
         /// </summary>
-        protected bool isBtnNouveauAlwaysVisible = false;       // Le bouton créer est toujours invisible
+        protected bool isBtnNouveauAlwaysInvisible = false;     // Le bouton créer est toujours invisible
         /// <summary>
         /// When true, the Delete button stays hidden in every state.
         /// </summary>
-        protected bool isBtnSupprimerAlwaysVisible = false;     // Le bouton supprimer est toujours invisible
+        protected bool isBtnSupprimerAlwaysInvisible = false;   // Le bouton supprimer est toujours invisible
 
         // Methodes de base
 
@@ -132,8 +132,8 @@ namespace RondeSuisse.Formulaires
             Boolean visible = pEtatFiche == EtatFiche.Affichage;
 
             lvFiche.Enabled = visible;
-            btnNouveau.Visible = isBtnNouveauAlwaysVisible ? false : visible;
-            btnSupprimer.Visible = isBtnSupprimerAlwaysVisible ? false : visible;
+            btnNouveau.Visible = isBtnNouveauAlwaysInvisible ? false : visible;
+            btnSupprimer.Visible = isBtnSupprimerAlwaysInvisible ? false : visible;
             btnEnregistrer.Visible = !visible;
             btnAnnuler.Visible = !visible;
 
@@ -221,12 +221,12 @@ namespace RondeSuisse.Formulaires
 
         protected void CreationInvisible()
         {
-            isBtnNouveauAlwaysVisible = true;
+            isBtnNouveauAlwaysInvisible = true;
         }
 
         protected void SuppressionInvisible()
         {
-            isBtnSupprimerAlwaysVisible = true;
+            isBtnSupprimerAlwaysInvisible = true;
         }
 
         protected override void Dispose(bool disposing)
