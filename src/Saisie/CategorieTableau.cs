@@ -49,8 +49,8 @@ namespace RondeSuisse.Saisie
 
             // The combo holds the exact enum names, which GetIndexCategorie and the Enum.Parse in
             // OnEnregistrement rely on.
-            foreach (CategorieCompositionEquipe.enumLibellePoona enuzm in Enum.GetValues(typeof(CategorieCompositionEquipe.enumLibellePoona)))
-                cmbPoona.Items.Add(enuzm.ToString());
+            foreach (CategorieCompositionEquipe.enumLibellePoona libellePoona in Enum.GetValues(typeof(CategorieCompositionEquipe.enumLibellePoona)))
+                cmbPoona.Items.Add(libellePoona.ToString());
             // Once the tournament has started, categories can no longer be saved.
             if (Globale.TournoisEnCours.Tournoi_Commencer())
                 DesactiveEnregistrement();

@@ -453,10 +453,10 @@ namespace RondeSuisse.Saisie
       lvFiche.Columns.Add("libellé", 200);
       // The list is sorted by name only when it is first filled. Clubs added later are appended at
       // the end, not inserted in alphabetical order.
-      var lvClubs = from s in Globale.TournoisEnCours.Clubs_Tournoi
-                    orderby s.Libelle
-                    select s;
-      foreach (RondeSuisse.Club c in lvClubs)
+      var clubs = from s in Globale.TournoisEnCours.Clubs_Tournoi
+                  orderby s.Libelle
+                  select s;
+      foreach (RondeSuisse.Club c in clubs)
       {
         ListViewItem lvi = new ListViewItem(c.Libelle);
         lvi.Tag = c;
@@ -510,10 +510,10 @@ namespace RondeSuisse.Saisie
     {
       // A club cannot be removed while any player in the tournament still carries its Id_Club.
       // Removing it anyway would leave those players pointing at a missing club.
-      var lvClubs = from s in Globale.TournoisEnCours.Joueurs_Tournoi
+      var joueurs = from s in Globale.TournoisEnCours.Joueurs_Tournoi
                     where (s.Id_Club == clubEnCours.Id_Club)
                     select s;
-      if (lvClubs.Count() > 0)
+      if (joueurs.Count() > 0)
       {
         Globale.Alerte("Suppression impossible.\nIl reste des joueurs inscrit dans ce club");
         return;

@@ -302,7 +302,7 @@ namespace RondeSuisse.Saisie
                 this.lvClubsLigues.Items.Clear();
                 this.lvClubs.Items.Clear();
 
-                var joueurs = from s in Globale.TournoisEnCours.Import_Ligues
+                var ligues = from s in Globale.TournoisEnCours.Import_Ligues
                               orderby s.Libelle
                               select s;
 
@@ -310,7 +310,7 @@ namespace RondeSuisse.Saisie
                 // lvClubsLigues for filtering the clubs shown.
                 ListViewItem item;
 
-                foreach (var element in joueurs)
+                foreach (var element in ligues)
                 {
                     item = new ListViewItem(element.Libelle);
                     item.Tag = element;

@@ -27,11 +27,11 @@ namespace RondeSuisse.Saisie
             // fields.
             this.lvFiche.Columns.Add("libellé", 200);
 
-            var joueurs = from s in Globale.TournoisEnCours.Ligues_Tournoi
+            var ligues = from s in Globale.TournoisEnCours.Ligues_Tournoi
                                    orderby s.Libelle
                                    select s;
 
-            foreach (var element in joueurs)
+            foreach (var element in ligues)
             {
                 var item = new ListViewItem(element.Libelle);
                 item.Tag = element;

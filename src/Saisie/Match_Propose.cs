@@ -6,8 +6,8 @@ namespace RondeSuisse.Saisie
 {
     public class Match_Propose
     {
-        private int nx;
-        private int ny;
+        private int id_Equipe1;
+        private int id_Equipe2;
 
         public Match_Propose(int id_equipe1, int id_equipe2)
         {
@@ -27,14 +27,14 @@ namespace RondeSuisse.Saisie
 
         public int Id_Equipe1
         {
-            get => this.nx;
-            set => this.nx = value;
+            get => this.id_Equipe1;
+            set => this.id_Equipe1 = value;
         }
 
         public int Id_Equipe2
         {
-            get => this.ny;
-            set => this.ny = value;
+            get => this.id_Equipe2;
+            set => this.id_Equipe2 = value;
         }
 
         /// <summary>

@@ -47,7 +47,7 @@ namespace RondeSuisse.Saisie
             this.rbDoubleH.CheckedChanged += (t, i) => { RafraichirJoueurs(); };
             this.rbDoubleD.CheckedChanged += (x, i) => { RafraichirJoueurs(); };
             this.rbMixte.CheckedChanged += (y, i) => { RafraichirJoueurs(); };
-            this.cmbCategorie.SelectedIndexChanged += (@as, i) => { RafraichirJoueurs(); };
+            this.cmbCategorie.SelectedIndexChanged += (s, i) => { RafraichirJoueurs(); };
 
             this.lbPairesDefinitives.SelectedIndexChanged += (by, i) => ValidationEquipe();
             this.cmbJoueurs.SelectedIndexChanged += new EventHandler(cmbJoueurs_SelectedIndexChanged);
@@ -94,20 +94,20 @@ namespace RondeSuisse.Saisie
             Equipe eq = (Equipe)lbPairesDefinitives.SelectedItem;
             // The player who leaves is whichever team member is not jRest. If jRest is player 2,
             // player 1 is the one dropped.
-            var oldeq = Globale.TournoisEnCours.Recherche_Joueur(eq.Id_Joueur1 == jRest.Id_Joueur ? eq.Id_Joueur2 : eq.Id_Joueur1);
+            var jSortant = Globale.TournoisEnCours.Recherche_Joueur(eq.Id_Joueur1 == jRest.Id_Joueur ? eq.Id_Joueur2 : eq.Id_Joueur1);
             // After the swap the lower id is player 1, as the team lists expect.
             eq.Id_Joueur1 = Math.Min(jRest.Id_Joueur, jPart.Id_Joueur);
             eq.Id_Joueur2 = Math.Max(jRest.Id_Joueur, jPart.Id_Joueur);
             if (rbMixte.Checked)
             {
-                oldeq.Partenaire_Mixte = 0;
+                jSortant.Partenaire_Mixte = 0;
 
                 jRest.Partenaire_Mixte = jPart.Id_Joueur;
                 jPart.Partenaire_Mixte = jRest.Id_Joueur;
             }
             else // rbDoubleH.Checked || rbDoubleD.Checked
             {
-                oldeq.Partenaire_Double = 0;
+                jSortant.Partenaire_Double = 0;
 
                 jRest.Partenaire_Double = jPart.Id_Joueur;
                 jPart.Partenaire_Double = jRest.Id_Joueur;

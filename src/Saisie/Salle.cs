@@ -142,8 +142,6 @@ namespace RondeSuisse.Saisie
         }
         #endregion
 
-        static Func<RondeSuisse.Salle, String> jp;
-
         #region Code généré par le Concepteur Windows Forms
 
         private System.Windows.Forms.DataGridViewTextBoxColumn idSalleDataGridViewTextBoxColumn;
