@@ -323,7 +323,6 @@ namespace RondeSuisse.Saisie
                 // after a failed try regain their ranked place before the next opponent is picked.
                 equipesTries = TriListe(equipesTries);
 
-                Equipe equipeEnRecherche = equipe2;
                 // equipe1 comes out of the list so it can never be picked as its own opponent; on
                 // failure it is put back before returning.
                 equipesTries.Remove(equipe1);
@@ -342,14 +341,14 @@ namespace RondeSuisse.Saisie
 
                 // The recursive call resets bOK and equipeAInterdire, so their values after it
                 // only describe the sub-list.
-                List<Match> matchsObti = DetermineNouvelleRencontre(equipesTries, ref bOK, ref equipeAInterdire);
+                List<Match> matchsObtenus = DetermineNouvelleRencontre(equipesTries, ref bOK, ref equipeAInterdire);
                 if (bOK)
                 {
                     var mch = new Match();
                     mch.Id_Equipe1 = equipe1.Id_Equipe;
                     mch.Id_Equipe2 = equipe2.Id_Equipe;
                     matchs.Add(mch);
-                    foreach (Match s in matchsObti) matchs.Add(s);
+                    foreach (Match s in matchsObtenus) matchs.Add(s);
                     return matchs;
                 }
                 else
@@ -523,11 +522,11 @@ namespace RondeSuisse.Saisie
 
         private bool DejaRencontre(Equipe equipe1, Equipe equipe2)
         {
-            IEnumerable<Match> matchssTrouves = Globale.TournoisEnCours.Matchs.Where(s =>
+            IEnumerable<Match> matchsTrouves = Globale.TournoisEnCours.Matchs.Where(s =>
                 (s.Id_Equipe1 == equipe1.Id_Equipe && s.Id_Equipe2 == equipe2.Id_Equipe) ||
                     (s.Id_Equipe2 == equipe1.Id_Equipe && s.Id_Equipe1 == equipe2.Id_Equipe));
 
-            return matchssTrouves.Count() > 0;
+            return matchsTrouves.Count() > 0;
         }
 
         private void lvJoueurs_SelectedIndexChanged(object sender, EventArgs e)

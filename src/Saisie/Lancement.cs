@@ -825,11 +825,9 @@ namespace RondeSuisse.Saisie
 
         private void JoursEtSallesSelection()
         {
-            string stRetour = "";
             if (lvJoursEtSalles.SelectedItems.Count == 0 || lvJoursEtSalles.SelectedItems[0].Tag == null || !(lvJoursEtSalles.SelectedItems[0].Tag is Echeancier))
                 return;
             Echeancier echeancier = (Echeancier)lvJoursEtSalles.SelectedItems[0].Tag;
-            var salle = Globale.TournoisEnCours.Recherche_Salle(echeancier.Id_Salle);
             this.lvMatchs.BeginUpdate();
             this.lvMatchs.Items.Clear();
             // Matches with a negative Id_Equipe2 are excluded from the list.
@@ -847,7 +845,7 @@ namespace RondeSuisse.Saisie
                 item.SubItems.Add(tableau.ToString());
                 // An uncalculated match shows no court.
                 item.SubItems.Add(match.Etat == Match.Etat_Match.NonCalcule ? "" : match.Terrain);
-                stRetour = match.SetEtatMatch();
+                match.SetEtatMatch();
                 item.ImageIndex = ImageIndex_Etat_Match(match.Etat);
                 item.Tag = match;
                 this.lvMatchs.Items.Add(item);
@@ -856,7 +854,7 @@ namespace RondeSuisse.Saisie
             // This subscribes again on every day/hall change, so after N selections the handler
             // runs N times per selection change. Each run repeats the screen refresh and winner
             // display.
-            this.lvMatchs.SelectedIndexChanged += new System.EventHandler(this.lvMtachs_SelectedIndexChanged);
+            this.lvMatchs.SelectedIndexChanged += new System.EventHandler(this.lvMatchs_SelectedIndexChanged);
 
             if (lvMatchs.Items.Count > 0)
                 lvMatchs.Items[0].Selected = true;
@@ -1089,8 +1087,8 @@ namespace RondeSuisse.Saisie
 
             // The start time is shown unless both hour and minute are zero, the value of a match
             // not started.
-            string stlog = match.Heure_Debut != 0 || match.Minute_Debut != 0 ? "Début du match : " + match.Heure_Debut.ToString() + "h" + match.Minute_Debut.ToString() + "\n" : "";
-            string stEtat = stlog + match.SetEtatMatch();
+            string stDebut = match.Heure_Debut != 0 || match.Minute_Debut != 0 ? "Début du match : " + match.Heure_Debut.ToString() + "h" + match.Minute_Debut.ToString() + "\n" : "";
+            string stEtat = stDebut + match.SetEtatMatch();
             // A match not yet calculated has no teams to show, so every field is reset and nothing
             // further is read from it.
             if (match.Etat == Match.Etat_Match.NonCalcule)
@@ -1233,7 +1231,7 @@ namespace RondeSuisse.Saisie
             lblVainqueur.Text = equipe.ToString();
         }
 
-        private void lvMtachs_SelectedIndexChanged(object sender, System.EventArgs e)
+        private void lvMatchs_SelectedIndexChanged(object sender, System.EventArgs e)
         {
             ValidationEcranMatchEnCours();
             MisAJourVainqueur();

@@ -237,16 +237,16 @@ namespace RondeSuisse.Saisie
             lvEcheancier.Items.Clear();
             // Rows with a negative Id_Equipe2 are left out here and in the count below, so they
             // are never listed nor counted as placed.
-            var v = Globale.TournoisEnCours.Matchs.Where(s => (s.Id_Echeancier == echeancierEnCours.Id_Echeancier)
+            var matchsEcheancier = Globale.TournoisEnCours.Matchs.Where(s => (s.Id_Echeancier == echeancierEnCours.Id_Echeancier)
                         && !(s.Id_Equipe2 < 0))
                 .OrderBy(s => s.Numero_Match);
-            foreach (Match sMatch in v)
+            foreach (Match sMatch in matchsEcheancier)
                 AjouterMatch_Echeancier(sMatch, Globale.TournoisEnCours.Recherche_Tableau(sMatch.Id_Tableau));
             if (lvEcheancier.Items.Count > 0) lvEcheancier.Items[0].Selected = true;
 
             lvMatchRepartir.Items.Clear();
-            var v1 = Globale.TournoisEnCours.Tableaux.OrderBy(s => s.Type).ThenBy(s => s.Categorie);
-            foreach (Tableau sTableau in v1)
+            var tableaux = Globale.TournoisEnCours.Tableaux.OrderBy(s => s.Type).ThenBy(s => s.Categorie);
+            foreach (Tableau sTableau in tableaux)
             {
                 // Draws with no possible round have nothing to place.
                 if (sTableau.NombreTourPossible() == 0) continue;
@@ -389,25 +389,25 @@ namespace RondeSuisse.Saisie
 
             // Removal covers the selected round and every later round of the same draw, and is
             // refused if any of those matches is already calculated or started.
-            var v = Globale.TournoisEnCours.Matchs.Where(s => (s.Id_Tableau == matchEnCours.Id_Tableau
+            var matchsCommences = Globale.TournoisEnCours.Matchs.Where(s => (s.Id_Tableau == matchEnCours.Id_Tableau
                                                         && s.Tour_Jeu >= matchEnCours.Tour_Jeu
                                                         && !(s.Etat == Match.Etat_Match.NonCalcule)));
-            if (v.Count() > 0)
+            if (matchsCommences.Count() > 0)
             {
                 System.Windows.Forms.MessageBox.Show("Des matchs ont déjà commencé pour ce tour (ou ils sont calculés).\nVous ne pouvez pas retirer ces matchs de l'échéancier.");
                 return;
             }
             DialogResult oui = Globale.OuiNon("Confirmation", "Voulez vous vraiment supprimer tous les matchs de ce tour de tableau et ceux qui suivent ?");
             if (oui == DialogResult.No) return;
-            var v2 = Globale.TournoisEnCours.Matchs.Where(s => (s.Id_Tableau == matchEnCours.Id_Tableau
+            var matchsASupprimer = Globale.TournoisEnCours.Matchs.Where(s => (s.Id_Tableau == matchEnCours.Id_Tableau
                                             && s.Tour_Jeu >= matchEnCours.Tour_Jeu
                                             && s.Etat == Match.Etat_Match.NonCalcule))
             .OrderBy(s => s.Numero_Match);
-            int iTot = v2.Count();
-            // Removes from the end of the ordered query. v2 is evaluated again on each ElementAt,
-            // so taking the last element keeps the indexes valid while the list shrinks.
+            int iTot = matchsASupprimer.Count();
+            // Removes from the end of the ordered query. matchsASupprimer is evaluated again on each
+            // ElementAt, so taking the last element keeps the indexes valid while the list shrinks.
             for (; iTot > 0; iTot--)
-                Globale.TournoisEnCours.Matchs.Remove(v2.ElementAt(iTot - 1));
+                Globale.TournoisEnCours.Matchs.Remove(matchsASupprimer.ElementAt(iTot - 1));
             JoursEtSallesSelection();
         }
 
