@@ -147,21 +147,21 @@ namespace RondeSuisse.Impression
         /// </summary>
         private static string Impression_Stat_Categorie(CategorieCompositionEquipe categorie)
         {
-            string[] tab = new string[5] { "SH", "SD", "DH", "DD", "Mx" };
+            string[] types = new string[5] { "SH", "SD", "DH", "DD", "Mx" };
             string stCat = "";
-            foreach (string tableau in tab) 
+            foreach (string stType in types) 
             {
-                Tableau tab1 = Globale.TournoisEnCours.Recherche_Tableau(new TypeCompositionEquipe(tableau), categorie);
-                if (tab1 == null) continue;
+                Tableau tableau = Globale.TournoisEnCours.Recherche_Tableau(new TypeCompositionEquipe(stType), categorie);
+                if (tableau == null) continue;
                 var inscrit = from s in Globale.TournoisEnCours.Equipes_Tournoi
-                              where s.Id_Tableau == tab1.Id_Tableau
+                              where s.Id_Tableau == tableau.Id_Tableau
                               select s;
                 int iTaille = inscrit.Count();
                 if (iTaille > 0)
                 {
                     // The separator goes only between entries, never before the first.
                     if (stCat.Length > 0) stCat += " - ";
-                    stCat += tableau + " : ";
+                    stCat += stType + " : ";
                     stCat += iTaille + " paire(s) inscrite(s)";
                 }
             }

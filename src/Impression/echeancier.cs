@@ -28,10 +28,10 @@ namespace RondeSuisse.Impression
                 // are skipped, so the list can have fewer rows than days.
                 for(int j=0;j < s.Nb_Jours;j++)
                 {
-                    Echeancier edl = Globale.TournoisEnCours.Recherche_Echeancier(s.Id_Salle,s.Date_Debut.AddDays(j));
-                    if (edl == null) continue;
-                    ListViewItem lvi = new ListViewItem(new string[] {s.ToString(), edl.GetDate_Echeancier().ToString("D")});
-                    lvi.Tag = edl;
+                    Echeancier ech = Globale.TournoisEnCours.Recherche_Echeancier(s.Id_Salle,s.Date_Debut.AddDays(j));
+                    if (ech == null) continue;
+                    ListViewItem lvi = new ListViewItem(new string[] {s.ToString(), ech.GetDate_Echeancier().ToString("D")});
+                    lvi.Tag = ech;
                     lvJoursEtSalles.Items.Add(lvi);
                 }
             }
