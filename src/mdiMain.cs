@@ -43,7 +43,7 @@ namespace RondeSuisse
         private System.Windows.Forms.ToolStripDropDownButton tsddb_Aide;
         private System.Windows.Forms.ToolStripMenuItem tsmi_AProposDe;
         private System.Windows.Forms.ToolStripMenuItem tsmi_Repartition;
-        private System.Windows.Forms.ToolStripDropDownButton rsddb_Impression;
+        private System.Windows.Forms.ToolStripDropDownButton tsddb_Impression;
         private System.Windows.Forms.ToolStripMenuItem tsmi_Imp_Convocations;
         private System.Windows.Forms.ToolStripMenuItem tsmi_Imp_Echeancier;
         private System.Windows.Forms.ToolStripSeparator toolStripMenuItem4;
@@ -108,7 +108,7 @@ namespace RondeSuisse
             this.toolStripMenuItem3 = new System.Windows.Forms.ToolStripSeparator();
             this.tsmi_Repartition = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmi_GestionMatchs = new System.Windows.Forms.ToolStripMenuItem();
-            this.rsddb_Impression = new System.Windows.Forms.ToolStripDropDownButton();
+            this.tsddb_Impression = new System.Windows.Forms.ToolStripDropDownButton();
             this.tsmi_Imp_Joueurs = new System.Windows.Forms.ToolStripMenuItem();
             this.tsmi_Imp_JoueursClub = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem5 = new System.Windows.Forms.ToolStripSeparator();
@@ -143,7 +143,7 @@ namespace RondeSuisse
             this.toolStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsddb_Fichier,
             this.tsddb_Saisie,
-            this.rsddb_Impression,
+            this.tsddb_Impression,
             this.tsddb_Aide,
             this.tsddb_Extra});
             this.toolStrip1.Location = new System.Drawing.Point(0, 0);
@@ -307,10 +307,10 @@ namespace RondeSuisse
             this.tsmi_GestionMatchs.Size = new System.Drawing.Size(198, 22);
             this.tsmi_GestionMatchs.Text = "Gestion des matchs";
             // 
-            // rsddb_Impression
+            // tsddb_Impression
             // 
-            this.rsddb_Impression.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
-            this.rsddb_Impression.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.tsddb_Impression.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Text;
+            this.tsddb_Impression.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.tsmi_Imp_Joueurs,
             this.tsmi_Imp_JoueursClub,
             this.toolStripMenuItem5,
@@ -326,12 +326,12 @@ namespace RondeSuisse
             this.tsmi_Imp_Palmares,
             this.toolStripMenuItem7,
             this.tsmi_Imp_Explication});
-            this.rsddb_Impression.Image = ((System.Drawing.Image)(resources.GetObject("rsddb_Impression.Image")));
-            this.rsddb_Impression.ImageTransparentColor = System.Drawing.Color.Magenta;
-            this.rsddb_Impression.Name = "rsddb_Impression";
-            this.rsddb_Impression.Size = new System.Drawing.Size(78, 22);
-            this.rsddb_Impression.Text = "Impression";
-            this.rsddb_Impression.DropDownOpening += new System.EventHandler(this.rsddb_Impression_DropDownOpening);
+            this.tsddb_Impression.Image = ((System.Drawing.Image)(resources.GetObject("tsddb_Impression.Image")));
+            this.tsddb_Impression.ImageTransparentColor = System.Drawing.Color.Magenta;
+            this.tsddb_Impression.Name = "tsddb_Impression";
+            this.tsddb_Impression.Size = new System.Drawing.Size(78, 22);
+            this.tsddb_Impression.Text = "Impression";
+            this.tsddb_Impression.DropDownOpening += new System.EventHandler(this.tsddb_Impression_DropDownOpening);
             // 
             // tsmi_Imp_Joueurs
             // 
@@ -977,7 +977,7 @@ namespace RondeSuisse
         }
 
         /// <summary>
-        /// Menu items built in rsddb_Impression_DropDownOpening put the round number in their Tag
+        /// Menu items built in tsddb_Impression_DropDownOpening put the round number in their Tag
         /// and the Tableau in their parent item's Tag. The casts here rely on that.
         /// </summary>
         private void tsiTour_Click(object sender, System.EventArgs e)
@@ -1251,7 +1251,7 @@ namespace RondeSuisse
         /// opens, so they follow the current draws. Clearing first stops items and handlers from
         /// piling up.
         /// </summary>
-        private void rsddb_Impression_DropDownOpening(object sender, EventArgs e)
+        private void tsddb_Impression_DropDownOpening(object sender, EventArgs e)
         {
             tsmi_Imp_Matchs_Tour.DropDownItems.Clear();
             tsmi_Imp_Classement_Tableau.DropDownItems.Clear();
@@ -1300,11 +1300,11 @@ namespace RondeSuisse
                             where s.Id_Tableau == t.Id_Tableau && s.Id_Equipe > 0
                             orderby s.Id_Equipe
                             select s;
-                foreach (Equipe tag in query)
+                foreach (Equipe equipe in query)
                 {
                     ToolStripItem tsi = new ToolStripMenuItem();
-                    tsi.Text = tag.ToString();
-                    tsi.Tag = tag;
+                    tsi.Text = equipe.ToString();
+                    tsi.Tag = equipe;
                     tm3.DropDownItems.Add(tsi);
 
                     tsi.Click += new EventHandler(tsiResultatEquipe_Click);

@@ -36,7 +36,7 @@ namespace RondeSuisse.Tests
         /// <summary>Opens the Impression menu as a user does and clicks the item at that path.</summary>
         static void Menu(mdiMain main, string sousMenu, params string[] chemin)
         {
-            Outils.Appel(main, "rsddb_Impression_DropDownOpening", null, EventArgs.Empty);
+            Outils.Appel(main, "tsddb_Impression_DropDownOpening", null, EventArgs.Empty);
             ToolStripMenuItem item = Outils.Champ<ToolStripMenuItem>(main, sousMenu);
             foreach (string texte in chemin)
                 item = item.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == texte);
