@@ -1365,7 +1365,7 @@ namespace RondeSuisse
                         objJ.LASTNAME = j.Nom;
                         objJ.FIRSTNAME = j.Prenom;
                         // In SEX, 0 stands for a man and 1 for a woman.
-                        objJ.SEX = (byte)(j.Sexe_Homme ? 0 : 1);
+                        objJ.SEX = j.Sexe_Homme ? 0 : 1;
                         objJ.CATEGORY = j.Categorie;
                         objJ.CLASS_SINGLE = new DataMetierBadminton_Resultat_XML_CLUB_PERSON_CLASS("CLASS_SINGLE");
                         objJ.CLASS_SINGLE.LEVEL = j.Class_Simple;
@@ -1388,8 +1388,6 @@ namespace RondeSuisse
 
 
                 //-- EVENTS ---------------
-                int iTjCpt = 1;
-
                 foreach (Match m in Globale.TournoisEnCours.Matchs)
                 {
                     // Matches whose draw no longer exists are skipped, as are matches that are not
@@ -1452,11 +1450,11 @@ namespace RondeSuisse
 
                     DataMetierBadminton_Resultat_XML_EVENT_ROUND_MATCH_PAIR pr1 = new DataMetierBadminton_Resultat_XML_EVENT_ROUND_MATCH_PAIR();
                     // RETIRED follows the walkover flag of this side.
-                    pr1.RETIRED = (byte)(m.Eq1_WO ? 1 : 0);
-                    pr1.WINNER = (byte)(eqGagne == 1 ? 1 : 0);
+                    pr1.RETIRED = m.Eq1_WO ? 1 : 0;
+                    pr1.WINNER = eqGagne == 1 ? 1 : 0;
                     // WITHDRAWN is set on the side that did not win when the match ended by
                     // retirement.
-                    pr1.WITHDRAWN = (byte)((m.isAbandon()==true && eqGagne !=1 ) ?1 : 0);
+                    pr1.WITHDRAWN = (m.isAbandon()==true && eqGagne !=1 ) ?1 : 0;
                     pr1.WITHDRAWN_REASON = "involuntary";
                     Equipe eq1 = null;
                     // Team and player lookups are linear scans. A missing team or player simply
@@ -1465,10 +1463,9 @@ namespace RondeSuisse
                     {
                         foreach (Equipe sEquipe in Globale.TournoisEnCours.Equipes_Tournoi)
                         {
-                            Equipe tag = sEquipe;
-                            if (tag.Id_Equipe == m.Id_Equipe1)
+                            if (sEquipe.Id_Equipe == m.Id_Equipe1)
                             {
-                                eq1 = tag;
+                                eq1 = sEquipe;
                                 break;
                             }
                         }
@@ -1478,12 +1475,11 @@ namespace RondeSuisse
                         Joueur j = null;
                         if (eq1.Id_Joueur1 > 0)
                         {
-                            foreach (Joueur j1 in Globale.TournoisEnCours.Joueurs_Tournoi)
+                            foreach (Joueur joueur in Globale.TournoisEnCours.Joueurs_Tournoi)
                             {
-                                Joueur jx = j1;
-                                if (jx.Id_Joueur == eq1.Id_Joueur1)
+                                if (joueur.Id_Joueur == eq1.Id_Joueur1)
                                 {
-                                    j = jx;
+                                    j = joueur;
                                     break;
                                 }
                             }
@@ -1498,12 +1494,11 @@ namespace RondeSuisse
                         Joueur j2 = null;
                         if (eq1.Id_Joueur2 > 0)
                         {
-                            foreach (Joueur j3 in Globale.TournoisEnCours.Joueurs_Tournoi)
+                            foreach (Joueur joueur in Globale.TournoisEnCours.Joueurs_Tournoi)
                             {
-                                Joueur jx = j3;
-                                if (jx.Id_Joueur == eq1.Id_Joueur2)
+                                if (joueur.Id_Joueur == eq1.Id_Joueur2)
                                 {
-                                    j2 = jx;
+                                    j2 = joueur;
                                     break;
                                 }
                             }
@@ -1526,19 +1521,18 @@ namespace RondeSuisse
                     pr1.SCORING = sc1;
 
                     DataMetierBadminton_Resultat_XML_EVENT_ROUND_MATCH_PAIR pr2 = new DataMetierBadminton_Resultat_XML_EVENT_ROUND_MATCH_PAIR();
-                    pr2.RETIRED = (byte)(m.Eq2_WO ? 1 : 0);
-                    pr2.WINNER = (byte)(eqGagne == 2 ? 1 : 0);
-                    pr2.WITHDRAWN = (byte)((m.isAbandon()==true && eqGagne != 2) ? 1 : 0);
+                    pr2.RETIRED = m.Eq2_WO ? 1 : 0;
+                    pr2.WINNER = eqGagne == 2 ? 1 : 0;
+                    pr2.WITHDRAWN = (m.isAbandon()==true && eqGagne != 2) ? 1 : 0;
                     pr2.WITHDRAWN_REASON = "involuntary";
                     Equipe eq2 = null;
                     if (m.Id_Equipe2 > 0)
                     {
                         foreach (Equipe sEquipe in Globale.TournoisEnCours.Equipes_Tournoi)
                         {
-                            Equipe tag = sEquipe;
-                            if (tag.Id_Equipe == m.Id_Equipe2)
+                            if (sEquipe.Id_Equipe == m.Id_Equipe2)
                             {
-                                eq2 = tag;
+                                eq2 = sEquipe;
                                 break;
                             }
                         }
@@ -1548,12 +1542,11 @@ namespace RondeSuisse
                         Joueur j3 = null;
                         if (eq2.Id_Joueur1 > 0)
                         {
-                            foreach (Joueur j6 in Globale.TournoisEnCours.Joueurs_Tournoi)
+                            foreach (Joueur joueur in Globale.TournoisEnCours.Joueurs_Tournoi)
                             {
-                                Joueur jx = j6;
-                                if (jx.Id_Joueur == eq2.Id_Joueur1)
+                                if (joueur.Id_Joueur == eq2.Id_Joueur1)
                                 {
-                                    j3 = jx;
+                                    j3 = joueur;
                                     break;
                                 }
                             }
@@ -1568,12 +1561,11 @@ namespace RondeSuisse
                         Joueur j4 = null;
                         if (eq2.Id_Joueur2 > 0)
                         {
-                            foreach (Joueur j5 in Globale.TournoisEnCours.Joueurs_Tournoi)
+                            foreach (Joueur joueur in Globale.TournoisEnCours.Joueurs_Tournoi)
                             {
-                                Joueur jx = j5;
-                                if (jx.Id_Joueur == eq2.Id_Joueur2)
+                                if (joueur.Id_Joueur == eq2.Id_Joueur2)
                                 {
-                                    j4 = jx;
+                                    j4 = joueur;
                                     break;
                                 }
                             }
@@ -1596,12 +1588,10 @@ namespace RondeSuisse
                     
                     // NB_MATCHS counts the exported matches for each draw.
                     ev.NB_MATCHS++;
-                    iTjCpt++;
                 }
 
 
                 //-- Exportation -----------------------------------
-                FileInfo fResXML = new FileInfo(sFichier);
                 // Any existing file is deleted first so that the new XML replaces it entirely.
                 if (File.Exists(sFichier)) File.Delete(sFichier);
                 Globale.WriteCreateFile(sFichier, dta.Get_XML());
